@@ -72,6 +72,11 @@ namespace CamAzureDeployer
                 var ds = Directory.GetAccessControl(folderPath);
                 return true;
             }
+            catch (PlatformNotSupportedException)
+            {
+                // Where ACLs are not supported (Mono), the writes themselves decide.
+                return true;
+            }
             catch (Exception)
             {
                 return false;

@@ -189,6 +189,22 @@ namespace CamAzureDeployer
         }
 
         /// <summary>
+        /// The chosen deployment type picks the ARM template downloaded at login.
+        /// </summary>
+        private void CBDeploymentType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            _ArmTemplateNameSelected = CBDeploymentType.SelectedItem.ToString();
+            _urlgit = Settings.Default.ArmTemplateLocation + _ArmTemplateNameSelected + ".json";
+            log.Info("Deployment type selected " + _ArmTemplateNameSelected);
+            BTLogin.Enabled = true;
+        }
+
+        private void btUpdateAzuredevopsPat_Click(object sender, EventArgs e)
+        {
+            new UpdatePat(this).ShowDialog(this);
+        }
+
+        /// <summary>
         /// The text is encoded as UTF-8 before base64. A null argument throws from
         /// Encoding.GetBytes.
         /// </summary>
@@ -366,6 +382,39 @@ namespace CamAzureDeployer
                 log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
                 MessageBox.Show("Error when creating the Resource Group");
             }
+        }
+
+        /// <summary>
+        /// Runs the wizard's first two steps on their own: the second sign-in, the Azure AD
+        /// application with its secret, and its service principal.
+        /// </summary>
+        private void button2_Click_1(object sender, EventArgs e)
+        {
+            if (azurehelper == null)
+            {
+                MessageBox.Show("First you need to login");
+                return;
+            }
+            if (!azurehelper.loginAzureAd(_tenantid))
+            {
+                MessageBox.Show("Error in login");
+                return;
+            }
+            if (!azurehelper.CreateAzureAdApplicationAndSecret(TBAppName.Text))
+            {
+                MessageBox.Show("Error Creating Azure AD Application " + azurehelper.Error);
+                return;
+            }
+            _AppObjectid = azurehelper.AppObjectid;
+            _AppId = azurehelper.AppId;
+            _Secret = azurehelper.Secret;
+            TBAppid.Text = _AppId;
+            TBappObjid.Text = _AppObjectid;
+            TBappSecret.Text = _Secret;
+            azurehelper.SetSubscription(_subscriptionid);
+            _EntObjectId = azurehelper.createAzADPrincipal(_AppId);
+            if (_EntObjectId == Guid.Empty.ToString())
+                MessageBox.Show("We could not create the Azure principal, please try again " + azurehelper.Error);
         }
 
         private async Task<bool> createAzureEndPoint()

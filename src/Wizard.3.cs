@@ -409,8 +409,8 @@ namespace CamAzureDeployer
                 
                 AwsHelper aws = new AwsHelper(_awsendpoint);
                 AwsHelper.suscriptionclass post = new AwsHelper.suscriptionclass();
-                post.prosperoTenantid = TBProsTenantid.Text;
-                post.prosperoSecret = TBProssecret.Text;
+                post.garvizaTenantid = TBProsTenantid.Text;
+                post.garvizaSecret = TBProssecret.Text;
                 post.url = TBAzureurl.Text;
                 post.pat = _TBAzurePatPush;
                 post.reponame = _azurerepoName;
@@ -475,6 +475,118 @@ namespace CamAzureDeployer
                 BTConfirmProsConfig.Enabled = true;
                 BTConfirmProsConfigBack.Enabled = true;
             }
+        }
+
+        /// <summary>
+        /// The chosen tenant domain selects the customer-service endpoint.
+        /// </summary>
+        private void TenantDomain_TextChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                if (!string.IsNullOrWhiteSpace(CBProsTenantDomain.Text))
+                {
+                    _awsendpoint = _accountsinfo[CBProsTenantDomain.Text];
+                    log.Info("Aws endpoint - > " + _awsendpoint);
+                }
+            }
+            catch (Exception ex)
+            {
+                log.Error("Unexpected error loading the endpoint -> " + ex.Message);
+                MessageBox.Show("Error loading the endpoint information, please send the log to the support center");
+            }
+        }
+
+        private void btvnet_Click(object sender, EventArgs e)
+        {
+            new VnetConfig(this).ShowDialog(this);
+        }
+
+        private void BTConfirmProsConfigBack_Click(object sender, EventArgs e)
+        {
+            ShowTab(TabPageLogin, TabPageCamConfiguration);
+            log.Info("Loading Start Page");
+        }
+
+        private async void BTConfirmAzureDevopsConfig_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                BTConfirmAzureDevopsConfig.Enabled = false;
+                BTConfirmAzureDevopsConfigBack.Enabled = false;
+                _TBAppName = TBAppName.Text;
+                _TBAzurePat = TBAzurePat.Text;
+                _TBAzurePatPush = TBAzurePatPush.Text;
+                log.Info("Validating Azure Devops info. Url -> " + TBAzureurl.Text + " App Name -> " + _TBAppName);
+                if (await validateAzureDevopsInfo())
+                {
+                    TBResourceGroup.Text = _TBAppName;
+                    ShowTab(TabPageWizard, TabPageAzureDevopsConfig);
+                    log.Info("Loading Create Page");
+                }
+                else
+                {
+                    log.Error("Error validating Azure Devops info " + _error);
+                    MessageBox.Show("Error in the validation " + _error);
+                }
+            }
+            finally
+            {
+                BTConfirmAzureDevopsConfig.Enabled = true;
+                BTConfirmAzureDevopsConfigBack.Enabled = true;
+            }
+        }
+
+        private void TBAzureOwnemail_Leave(object sender, EventArgs e)
+        {
+        }
+
+        private void TBAzureAuthemail_Leave(object sender, EventArgs e)
+        {
+        }
+
+        private void BTConfirmAzureDevopsConfigBack_Click(object sender, EventArgs e)
+        {
+            ShowTab(TabPageCamConfiguration, TabPageAzureDevopsConfig);
+            log.Info("Loading Cam Page");
+        }
+
+        private void CBAzureDevopsAddApproval_CheckedChanged(object sender, EventArgs e)
+        {
+            _AzureDevopsRelasewithApproval = CBAzureDevopsAddApproval.Checked;
+            TBAzureAuthemail.Visible = _AzureDevopsRelasewithApproval;
+            lbuseremail.Visible = _AzureDevopsRelasewithApproval;
+            tbazuredevopsmailinfo.Visible = _AzureDevopsRelasewithApproval;
+        }
+
+        private void btcachefolder_Click(object sender, EventArgs e)
+        {
+            using (var dialog = new FolderBrowserDialog())
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    _cachefolder = dialog.SelectedPath;
+                    lbcachefolder.Text = _cachefolder;
+                    log.Info("Cache folder -> " + _cachefolder);
+                }
+            }
+        }
+
+        private void BTStartWizardBack_Click(object sender, EventArgs e)
+        {
+            ShowTab(TabPageAzureDevopsConfig, TabPageWizard);
+            log.Info("Loading Azure Devops Page");
+        }
+
+        /// <summary>
+        /// Shows a tab in place of the current one, adding it back if a handler took it out.
+        /// </summary>
+        private void ShowTab(TabPage show, TabPage hide)
+        {
+            if (!tabControl1.TabPages.Contains(show))
+                tabControl1.TabPages.Insert(0, show);
+            tabControl1.SelectedTab = show;
+            tabControl1.TabPages.Remove(hide);
         }
 
         /// <summary>

@@ -234,5 +234,32 @@ namespace CamAzureDeployer
         /// <param name="propertyName">property name we are setting</param>
         /// <param name="propertyValue">Value we are setting the property to</param>
         delegate void SetControlPropertyThreadSafeDelegate(Control control, string propertyName, object propertyValue);
+
+        private void SetControlPropertyThreadSafe(Control control, string propertyName, object propertyValue)
+        {
+            if (control.InvokeRequired)
+            {
+                control.Invoke(new SetControlPropertyThreadSafeDelegate(SetControlPropertyThreadSafe), new object[] { control, propertyName, propertyValue });
+            }
+            else
+            {
+                control.GetType().InvokeMember(propertyName, System.Reflection.BindingFlags.SetProperty, null, control, new object[] { propertyValue });
+            }
+        }
+
+        /// <summary>
+        /// Writes the Start tab's status label from any thread.
+        /// </summary>
+        private void SetText(string text)
+        {
+            if (lbwarning.InvokeRequired)
+            {
+                Invoke(new SetTextCallback(SetText), new object[] { text });
+            }
+            else
+            {
+                lbwarning.Text = text;
+            }
+        }
     }
 }

@@ -5,6 +5,17 @@ namespace CamAzureDeployer
 {
     partial class Wizard
     {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Wizard));
@@ -1972,5 +1983,172 @@ namespace CamAzureDeployer
             this.PerformLayout();
 
         }
+
+        private System.Windows.Forms.Button BTStartWizard;
+        private System.Windows.Forms.Button BTCreateResource;
+        private System.Windows.Forms.Button BTAzureDevops;
+        private System.Windows.Forms.TextBox TBTenantid;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.TextBox TBTenantDomain;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.TextBox TBsuscriptionId;
+        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.TextBox TBSubscriptionName;
+        private System.Windows.Forms.Label label9;
+        private System.Windows.Forms.Label label10;
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.TextBox TBappSecret;
+        private System.Windows.Forms.Label label13;
+        private System.Windows.Forms.TextBox TBappObjid;
+        private System.Windows.Forms.Label label12;
+        private System.Windows.Forms.TextBox TBAppid;
+        private System.Windows.Forms.Label label11;
+        private System.Windows.Forms.GroupBox groupBox2;
+        private System.Windows.Forms.TextBox TBRegion;
+        private System.Windows.Forms.GroupBox groupBox3;
+        private System.Windows.Forms.TextBox TBRepoid;
+        private System.Windows.Forms.Label label16;
+        private System.Windows.Forms.TextBox TBFirstPush;
+        private System.Windows.Forms.Label label15;
+        private System.Windows.Forms.TextBox TBAzureProjectid;
+        private System.Windows.Forms.Label label14;
+        private System.Windows.Forms.TabControl tabControl1;
+        private System.Windows.Forms.TabPage TabPageLogin;
+        private System.Windows.Forms.Label lbupdateAzureDevoppat;
+        private System.Windows.Forms.Button btUpdateAzuredevopsPat;
+        private System.Windows.Forms.Label lbwarning;
+        private System.Windows.Forms.Label lbwait;
+        private System.Windows.Forms.ProgressBar progressBar1;
+        private System.Windows.Forms.Label lbdeploytype;
+        private System.Windows.Forms.ComboBox CBDeploymentType;
+        private System.Windows.Forms.Button BTNextCamInfo;
+        private System.Windows.Forms.RichTextBox ErrorPowerShellModule;
+        private System.Windows.Forms.Label lbARMTemplate;
+        private System.Windows.Forms.Label lbLogin;
+        private System.Windows.Forms.Label lbnosubscriptions;
+        private System.Windows.Forms.Label lbsubscriptionslabel;
+        private System.Windows.Forms.Label lbtenantslabel;
+        private System.Windows.Forms.ListBox LBTenants;
+        private System.Windows.Forms.ListBox LBSubscriptions;
+        private System.Windows.Forms.Button BTLogin;
+        private System.Windows.Forms.TabPage TabPageCamConfiguration;
+        private System.Windows.Forms.Button btvnet;
+        private System.Windows.Forms.TextBox lberror;
+        private System.Windows.Forms.Button BTConfirmProsConfigBack;
+        private System.Windows.Forms.ComboBox CBProsTenantDomain;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Button BtLoadconfigjson;
+        private System.Windows.Forms.Button BTConfirmProsConfig;
+        private System.Windows.Forms.TextBox TBProsPassword;
+        private System.Windows.Forms.Label label26;
+        private System.Windows.Forms.ComboBox CBProsTopLevelDom;
+        private System.Windows.Forms.Label label25;
+        private System.Windows.Forms.ComboBox CBProsIsprod;
+        private System.Windows.Forms.Label label24;
+        private System.Windows.Forms.ComboBox CBProsEnv;
+        private System.Windows.Forms.Label label23;
+        private System.Windows.Forms.ComboBox CBProsFeature;
+        private System.Windows.Forms.Label label22;
+        private System.Windows.Forms.TextBox TBProsUniqueName;
+        private System.Windows.Forms.Label label21;
+        private System.Windows.Forms.TextBox TBProsLogin;
+        private System.Windows.Forms.Label label20;
+        private System.Windows.Forms.TextBox TBProssecret;
+        private System.Windows.Forms.Label label19;
+        private System.Windows.Forms.TextBox TBProsEncripKey;
+        private System.Windows.Forms.Label label18;
+        private System.Windows.Forms.TextBox TBProsTenantid;
+        private System.Windows.Forms.Label label17;
+        private System.Windows.Forms.TabPage TabPageAzureDevopsConfig;
+        private System.Windows.Forms.TextBox textBox4;
+        private System.Windows.Forms.TextBox TBAzureOwnemail;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.CheckBox CBAzureDevopsAddApproval;
+        private System.Windows.Forms.Button BTConfirmAzureDevopsConfigBack;
+        private System.Windows.Forms.TextBox textBox5;
+        private System.Windows.Forms.TextBox TBInfoPatConfig;
+        private System.Windows.Forms.TextBox textBox3;
+        private System.Windows.Forms.TextBox textBox2;
+        private System.Windows.Forms.TextBox tbazuredevopsmailinfo;
+        private System.Windows.Forms.TextBox TBAzureAuthemail;
+        private System.Windows.Forms.Label lbuseremail;
+        private System.Windows.Forms.Label label27;
+        private System.Windows.Forms.TextBox TBAppName;
+        private System.Windows.Forms.TextBox TBAzurePatPush;
+        private System.Windows.Forms.Label z;
+        private System.Windows.Forms.TextBox TBAzurePat;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.TextBox TBAzureurl;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Button BTConfirmAzureDevopsConfig;
+        private System.Windows.Forms.TabPage TabPageWizard;
+        private System.Windows.Forms.ProgressBar progressBar15;
+        private System.Windows.Forms.ProgressBar progressBar8;
+        private System.Windows.Forms.ProgressBar progressBar9;
+        private System.Windows.Forms.ProgressBar progressBar10;
+        private System.Windows.Forms.ProgressBar progressBar11;
+        private System.Windows.Forms.ProgressBar progressBar12;
+        private System.Windows.Forms.ProgressBar progressBar13;
+        private System.Windows.Forms.ProgressBar progressBar14;
+        private System.Windows.Forms.ProgressBar progressBar7;
+        private System.Windows.Forms.ProgressBar progressBar6;
+        private System.Windows.Forms.ProgressBar progressBar5;
+        private System.Windows.Forms.ProgressBar progressBar4;
+        private System.Windows.Forms.ProgressBar progressBar3;
+        private System.Windows.Forms.ProgressBar progressBar2;
+        private System.Windows.Forms.PictureBox Check0Download;
+        private System.Windows.Forms.Label lbcodedownloaded;
+        private System.Windows.Forms.Label lbcachefolder;
+        private System.Windows.Forms.Button btcachefolder;
+        private System.Windows.Forms.Label label40;
+        private System.Windows.Forms.PictureBox check82CreateSecret;
+        private System.Windows.Forms.Label Lb9Downloadfunc;
+        private System.Windows.Forms.Label label42;
+        private System.Windows.Forms.PictureBox check12deployfunc;
+        private System.Windows.Forms.Label label41;
+        private System.Windows.Forms.PictureBox check11funcpipe;
+        private System.Windows.Forms.Label label39;
+        private System.Windows.Forms.PictureBox check10pushcodefunc;
+        private System.Windows.Forms.Label label38;
+        private System.Windows.Forms.PictureBox check9ArmDeploymentCreated;
+        private System.Windows.Forms.Button BTStartWizardBack;
+        private System.Windows.Forms.Label LbExistingRGRegion;
+        private System.Windows.Forms.Label LbLoadingRG;
+        private System.Windows.Forms.ComboBox CBRegions;
+        private System.Windows.Forms.Label LbRegions;
+        private System.Windows.Forms.ComboBox CBResourceGroup;
+        private System.Windows.Forms.CheckBox CBExistingRG;
+        private System.Windows.Forms.TextBox TBResourceGroup;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.ProgressBar progressBar0;
+        private System.Windows.Forms.PictureBox Check1CreateApp;
+        private System.Windows.Forms.Label label37;
+        private System.Windows.Forms.PictureBox Check2CreateSecret;
+        private System.Windows.Forms.Label label36;
+        private System.Windows.Forms.Label label30;
+        private System.Windows.Forms.Label label35;
+        private System.Windows.Forms.PictureBox Check3ResGroup;
+        private System.Windows.Forms.Label label34;
+        private System.Windows.Forms.Label label32;
+        private System.Windows.Forms.Label label33;
+        private System.Windows.Forms.PictureBox Check4AssisnPer;
+        private System.Windows.Forms.Label label29;
+        private System.Windows.Forms.PictureBox Check9subscribe;
+        private System.Windows.Forms.Label label28;
+        private System.Windows.Forms.PictureBox check8pipecreated;
+        private System.Windows.Forms.PictureBox check7armpushed;
+        private System.Windows.Forms.PictureBox check6devopsendpoint;
+        private System.Windows.Forms.PictureBox check5CreateAzureProject;
+        private System.Windows.Forms.TabPage TabPagedebug;
+        private System.Windows.Forms.Button BTSuscribe;
+        private System.ComponentModel.BackgroundWorker backgroundWorker1;
+        private System.Windows.Forms.OpenFileDialog openFileDialog1;
+        private System.Windows.Forms.TextBox TBDebug;
+        private System.Windows.Forms.Label LbAzureUserLogged;
+        private System.Windows.Forms.Label lbversion;
+        private System.Windows.Forms.Label label31;
+        private System.Windows.Forms.Label lbbranch;
     }
 }

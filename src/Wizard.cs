@@ -18,6 +18,149 @@ namespace CamAzureDeployer
 {
     public partial class Wizard : Form
     {
+        public ILog log = LogManager.GetLogger(typeof(Wizard));
+        private AzureDevopshelper azh;
+        private AzureHelper azurehelper;
+        private List<AzureHelper.Tenant> tenants;
+        private AzureHelper.Tenant _selectedtenant;
+        // Allowed values of the Cam Data tab's feature, environment and top-level domain lists.
+        private List<string> fea;
+        private List<string> env;
+        private List<string> dom;
+        // Tenant domains and the customer-service endpoint of each, from the settings.
+        public List<string> lis;
+        public Dictionary<string, string> _accountsinfo;
+        public string _awsendpoint;
+        public string Awsendpoint { get { return _awsendpoint; } }
+        public vnetdata vnetdata = new vnetdata();
+        private string process;
+        private double packagesSended;
+        private double packages2send = 10;
+        private bool validateazuredevops;
+        private string _error;
+        private string _Logfilename;
+        private string _RootFolderPath;
+        private string _fileloaded;
+        private string _urlgit;
+        private string _giturlbase;
+        private string _ArmTemplate;
+        private string _ArmTemplateNameSelected;
+        private string _azureUserLogged;
+        private string _tenantid;
+        private string _tenantdomain;
+        private string _subscriptionid;
+        private string _subscriptionName;
+        private string _selectedLocation;
+        private string _resourceGroup;
+        private string _cachefolder;
+        private string _FuncFolderPathUnzipfunc;
+        private string _FuncFolderPathzipsdownloaded;
+        private string _AppId;
+        private string _AppObjectid;
+        private string _Secret;
+        private string _EntObjectId;
+        private string _TBProsTenantid;
+        private string _TBProsEncripKey;
+        private string _TBProssecret;
+        private string _CBProsFeature;
+        private string _CBProsIsprod;
+        private string _CBProsEnv;
+        private string _TBProsUniqueName;
+        private string _CBProsTopLevelDom;
+        private string _TBProsLogin;
+        private string _TBProsPassword;
+        private string _CBProsTenantDomain;
+        private string _TBAppName;
+        private string _TBAzurePat;
+        private string _TBAzurePatPush;
+        private bool _AzureDevopsRelasewithApproval;
+        private string _azureprojectid;
+        private string _azurerepoId;
+        private string _azurerepoName;
+        private string _azurepipelineid;
+        private string _AzuredevopsEndpointName;
+        private string _AzuredevopsEndpointARM;
+        private string _AzuredevopsEndpointGeneric;
+        private string _AzureDevopsVariableGroupId;
+        private string _functionsazurerepoId;
+        private string _functionsazurerepoName;
+        private string _functionsazurepipelineid;
+
+        public Wizard()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Sets up logging, the settings-driven lists and the first two tabs, then checks that the
+        /// PowerShell modules are there before the deployment type can be chosen.
+        /// </summary>
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            GlobalContext.Properties["LogFolder"] = Directory.GetCurrentDirectory();
+            log4net.Config.XmlConfigurator.Configure(new FileInfo("log4net.config"));
+            _Logfilename = LogManager.GetRepository().GetAppenders().OfType<log4net.Appender.FileAppender>().Select(a => a.File).FirstOrDefault();
+            _RootFolderPath = Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar;
+            _accountsinfo = Properties.Settings.Default.TenantDomainEndpoints.Split(';').Select(x => x.Split('=')).ToDictionary(x => x[0], x => x[1]);
+            lis = _accountsinfo.Keys.ToList();
+            _giturlbase = Properties.Settings.Default.FunctionZipsUrl;
+            fea = new List<string> { "ETL", "Content Sync", "Both" };
+            env = new List<string> { "dev", "qa", "stg", "prod" };
+            dom = new List<string> { "io", "eu", "com", "co.uk" };
+            CBProsFeature.Items.AddRange(fea.ToArray());
+            CBProsEnv.Items.AddRange(env.ToArray());
+            CBProsTopLevelDom.Items.AddRange(dom.ToArray());
+            lbversion.Text = "Version " + Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            tabControl1.TabPages.Remove(TabPageCamConfiguration);
+            tabControl1.TabPages.Remove(TabPageAzureDevopsConfig);
+            tabControl1.TabPages.Remove(TabPageWizard);
+            log.Info("Wizard started " + lbversion.Text);
+            try
+            {
+                new AzureHelper().ValidateModuleInstalled();
+                lbdeploytype.Visible = true;
+                CBDeploymentType.Visible = true;
+            }
+            catch (Exception ex)
+            {
+                log.Error("PowerShell modules check failed " + ex.Message);
+                ErrorPowerShellModule.Text = ErrorPowerShellModule.Text + Environment.NewLine + ex.Message;
+                ErrorPowerShellModule.Visible = true;
+            }
+        }
+
+        private void lbversion_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void TabPageWizard_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void backgroundWorker1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+        }
+
+        private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Opens the log file with the system's handler for it.
+        /// </summary>
+        private void label31_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                System.Diagnostics.Process.Start(_Logfilename);
+            }
+            catch (Exception ex)
+            {
+                log.Error("The log file could not be opened " + ex.Message);
+                MessageBox.Show("The log file could not be opened, you can find it in this path " + _Logfilename + " (" + ex.Message + ")");
+            }
+        }
+
 
         #region azuredevopsfunctions
         /// <summary>
@@ -126,6 +269,31 @@ namespace CamAzureDeployer
                 return false;
             }
 
+        }
+
+        /// <summary>
+        /// Start's checks before anything is created: the Azure DevOps information was validated
+        /// and the resource group choice is complete.
+        /// </summary>
+        private async Task<bool> validateInfo()
+        {
+            _error = "";
+            if (!validateazuredevops)
+            {
+                _error = "The Azure Devops information has not been validated";
+                return false;
+            }
+            if (CBExistingRG.Checked && string.IsNullOrWhiteSpace(CBResourceGroup.Text))
+            {
+                _error = "Please select the existing Resource Group";
+                return false;
+            }
+            if (!CBExistingRG.Checked && string.IsNullOrWhiteSpace(_selectedLocation))
+            {
+                _error = "Please select a Region for the new Resource Group";
+                return false;
+            }
+            return true;
         }
         #endregion
 
