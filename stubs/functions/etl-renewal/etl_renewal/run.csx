@@ -1,0 +1,10 @@
+// Sample function code for the etl-renewal function app (stand-in content for the function zips).
+#r "Newtonsoft.Json"
+using System.Net;
+using Microsoft.AspNetCore.Mvc;
+
+public static IActionResult Run(HttpRequest req, ILogger log)
+{
+    log.LogInformation("etl-renewal called");
+    return new OkObjectResult("etl-renewal is running");
+}
