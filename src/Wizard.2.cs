@@ -193,6 +193,8 @@ namespace CamAzureDeployer
         /// </summary>
         private void CBDeploymentType_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (CBDeploymentType.SelectedItem == null)
+                return;
             _ArmTemplateNameSelected = CBDeploymentType.SelectedItem.ToString();
             _urlgit = Settings.Default.ArmTemplateLocation + _ArmTemplateNameSelected + ".json";
             log.Info("Deployment type selected " + _ArmTemplateNameSelected);
