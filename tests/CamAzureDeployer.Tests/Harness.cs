@@ -125,7 +125,13 @@ namespace CamAzureDeployer.Tests
         public T Get<T>(string field, object owner = null)
         {
             owner = owner ?? Wizard;
-            return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+            for (var type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                var f = type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (f != null)
+                    return (T)f.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, field);
         }
 
         public void Set(string field, object value)
@@ -196,7 +202,7 @@ namespace CamAzureDeployer.Tests
                 }
                 else
                 {
-                    owner.GetType().GetField("selectedPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(owner, path);
+                    typeof(FolderBrowserDialog).GetField("selectedPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(owner, path);
                     form.DialogResult = DialogResult.OK;
                 }
             });
