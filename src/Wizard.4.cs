@@ -237,9 +237,10 @@ namespace CamAzureDeployer
 
         private void SetControlPropertyThreadSafe(Control control, string propertyName, object propertyValue)
         {
-            if (control.InvokeRequired)
+            // The form, not the control, decides: a control not shown yet has no handle of its own.
+            if (InvokeRequired)
             {
-                control.Invoke(new SetControlPropertyThreadSafeDelegate(SetControlPropertyThreadSafe), new object[] { control, propertyName, propertyValue });
+                Invoke(new SetControlPropertyThreadSafeDelegate(SetControlPropertyThreadSafe), new object[] { control, propertyName, propertyValue });
             }
             else
             {
@@ -252,7 +253,7 @@ namespace CamAzureDeployer
         /// </summary>
         private void SetText(string text)
         {
-            if (lbwarning.InvokeRequired)
+            if (InvokeRequired)
             {
                 Invoke(new SetTextCallback(SetText), new object[] { text });
             }
