@@ -35,11 +35,10 @@ namespace CamAzureDeployer
             try
             {
                 // A tenant id shorter than 36 characters or a secret shorter than 32 is rejected
-                // before any network call. The message states these two lengths the other way
-                // round.
+                // before any network call.
                 if (string.IsNullOrWhiteSpace(TBProsTenantid.Text) || TBProsTenantid.Text.Length < 36 || string.IsNullOrWhiteSpace(TBProssecret.Text) || TBProssecret.Text.Length < 32)
                 {
-                    this.lberror.Text = "Tenand id and secrect can not be empty and Tenant id must have at least 32 characteres and secrect atleast 36 characters";
+                    this.lberror.Text = "Tenand id and secrect can not be empty and Tenant id must have at least 36 characteres and secrect atleast 32 characters";
                 }
                 else
                 {

@@ -64,5 +64,161 @@ namespace CamAzureDeployer.Tests
                 Assert.False(string.IsNullOrEmpty((string)customer["functionspipelineid"]));
             }
         }
+
+        [Fact]
+        public void Existing_group_steps_1_to_4_fill_the_Debug_boxes()
+        {
+            using (var d = new WizardDriver(_standIns))
+            {
+                Flows.UpToCreate(d, "rgtaken");
+                d.OnUi(() => ((CheckBox)d.C("CBExistingRG")).Checked = true);
+                d.WaitFor(() => d.C("CBResourceGroup").Visible, what: "the resource group list");
+                d.Pick("CBResourceGroup", "existing-rg");
+                Assert.Equal("North Europe", d.Text("LbExistingRGRegion"));
+                ChooseCacheFolder(d);
+                d.Click("BTStartWizard");
+                d.WaitForMessage("Process Finished", 180);
+                foreach (var mark in CheckMarks.Take(5))
+                    Assert.True(d.Visible(mark), mark);
+                Assert.Equal(d.Get<string>("_AppId"), d.Text("TBAppid"));
+                Assert.Equal(36, d.Text("TBappObjid").Length);
+                Assert.False(string.IsNullOrEmpty(d.Text("TBappSecret")));
+                Assert.Equal("existing-rg", d.Get<string>("_resourceGroup"));
+                Assert.Contains("Success setting permissions for the App with id " + d.Get<string>("_EntObjectId") + " in the RG existing-rg", File.ReadAllText(Path.Combine(d.Folder, "CamAzureDeployer.log")));
+            }
+        }
+
+        [Fact]
+        public void Start_refuses_an_incomplete_choice_and_Back_returns()
+        {
+            using (var d = new WizardDriver(_standIns))
+            {
+                Flows.UpToCreate(d, "refused");
+                ChooseCacheFolder(d);
+                d.OnUi(() => ((ComboBox)d.C("CBRegions")).SelectedIndex = -1);
+                d.Click("BTStartWizard");
+                d.WaitForMessage("Error in the validation Please select a Region");
+                d.WaitFor(() => d.C("BTStartWizard").Enabled, what: "Start enabled");
+                d.OnUi(() => { d.C("CBExistingRG").Enabled = true; ((CheckBox)d.C("CBExistingRG")).Checked = true; });
+                d.WaitFor(() => d.C("CBResourceGroup").Visible && d.C("BTStartWizard").Enabled, what: "the resource group list");
+                d.OnUi(() => ((ComboBox)d.C("CBResourceGroup")).SelectedIndex = -1);
+                d.Click("BTStartWizard");
+                d.WaitForMessage("Error in the validation Please select the existing Resource Group");
+                Assert.False(d.Visible("Check1CreateApp"));
+                d.WaitFor(() => d.C("BTStartWizardBack").Enabled, what: "Back enabled");
+                d.Click("BTStartWizardBack");
+                d.WaitFor(() => d.TabNames().Contains("Azure Devops Info"), what: "the Azure Devops Info tab");
+                Assert.DoesNotContain("Create", d.TabNames());
+            }
+            using (var d = new WizardDriver(_standIns))
+            {
+                Flows.UpToCreate(d, "nocache");
+                d.Click("BTStartWizard");
+                d.WaitForMessage("Please select the cache directory");
+            }
+            var otherAccount = StartTests.DataWith(j => j["azure"]["azureAdAccount"] = "someone@else.example");
+            using (var d = new WizardDriver(_standIns, otherAccount))
+            {
+                Flows.UpToCreate(d, "otheruser");
+                ChooseCacheFolder(d);
+                d.Click("BTStartWizard");
+                Assert.Contains("On the last login you logged with the account someone@else.example", d.WaitForMessage("Sorry you have not logged in with the same user"));
+                Assert.False(d.Visible("Check1CreateApp"));
+            }
+        }
+
+        [Fact]
+        public void Approval_feature_and_push_settings_shape_what_is_created()
+        {
+            try
+            {
+                CamAzureDeployer.Properties.Settings.Default.pushfunctions = false;
+                using (var d = new WizardDriver(_standIns))
+                {
+                    Flows.UpToCreate(d, "etlrun", "ETL", approval: true);
+                    ChooseCacheFolder(d);
+                    d.Click("BTStartWizard");
+                    d.WaitForMessage("Process Finished", 180);
+                    Assert.True(d.Visible("check10pushcodefunc"));
+                    string projectId = (string)DevOps("_apis/projects/etlrun")["id"];
+                    var releases = DevOps(projectId + "/_apis/release/definitions", "vsrm.dev.azure.com")["value"];
+                    Assert.Equal(8, releases.Count());
+                    var approver = WizardDriver.GetJson("https://vsaex.dev.azure.com/contoso/_apis/UserEntitlements?$filter=name eq '" + Flows.Approver + "'", Flows.Pat)["items"][0]["id"];
+                    Assert.All(releases, r => Assert.Equal((string)approver, (string)r.SelectToken("environments[0].preDeployApprovals.approvals[0].approver.id")));
+                    var repo = DevOps("etlrun/_apis/git/repositories")["value"].First(r => (string)r["name"] == "functions");
+                    var items = DevOps("etlrun/_apis/git/repositories/" + repo["id"] + "/items?scopePath=/&recursionLevel=full")["value"].Select(i => (string)i["path"]);
+                    Assert.Equal(new[] { "/", "/functionsPipeline.yml" }, items);
+                }
+            }
+            finally
+            {
+                CamAzureDeployer.Properties.Settings.Default.pushfunctions = true;
+            }
+            using (var d = new WizardDriver(_standIns))
+            {
+                Flows.UpToCreate(d, "csrun", "Content Sync");
+                ChooseCacheFolder(d);
+                d.Click("BTStartWizard");
+                d.WaitForMessage("Process Finished", 180);
+                string projectId = (string)DevOps("_apis/projects/csrun")["id"];
+                var releases = DevOps(projectId + "/_apis/release/definitions", "vsrm.dev.azure.com")["value"];
+                Assert.Equal(new[] { "ContentMover", "csrundev-io-contentsync-api", "csrundev-io-contentsync-process", "csrundev-io-contentsync-retry", "csrundev-io-etl-config" }, releases.Select(r => (string)r["name"]).OrderBy(n => n));
+                Assert.All(releases, r => Assert.True((bool)r.SelectToken("environments[0].preDeployApprovals.approvals[0].isAutomated")));
+                var parameters = DevOps("csrun/_apis/git/repositories")["value"].First(r => (string)r["name"] == "csrun");
+                Assert.Contains("/deploymentParameters.json", DevOps("csrun/_apis/git/repositories/" + parameters["id"] + "/items?scopePath=/&recursionLevel=full")["value"].Select(i => (string)i["path"]));
+            }
+        }
+
+        [Fact]
+        public void A_step_the_stand_in_refuses_stops_the_run()
+        {
+            using (var d = new WizardDriver(_standIns))
+            {
+                Flows.UpToCreate(d, "raced");
+                ChooseCacheFolder(d);
+                // Someone else creates the project between the validation and Start.
+                using (var c = new System.Net.Http.HttpClient())
+                {
+                    c.DefaultRequestHeaders.Add("Authorization", "Basic " + System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(":" + Flows.Pat)));
+                    var body = new System.Net.Http.StringContent("{'name':'raced','capabilities':{'versioncontrol':{'sourceControlType':'Git'}}}");
+                    Assert.True(c.PostAsync(Flows.Org + "/_apis/projects?api-version=6.0", body).Result.IsSuccessStatusCode);
+                }
+                d.Click("BTStartWizard");
+                d.WaitForMessage("Something went wrong", 120);
+                Assert.Contains("Azure project creation failed!!", d.Messages);
+                Assert.True(d.Visible("Check4AssisnPer"));
+                Assert.False(d.Visible("check5CreateAzureProject"));
+                d.WaitFor(() => d.C("BTStartWizard").Enabled && d.C("BTStartWizardBack").Enabled, what: "Start and Back enabled");
+            }
+        }
+
+        [Fact]
+        public void PushAllfiles_splits_a_folder_into_pushes_under_the_size_limit()
+        {
+            using (var d = new WizardDriver(_standIns))
+            {
+                var azh = new AzureDevopshelper(Flows.Org, Flows.Pat);
+                Assert.True(azh.NewProject("batching").Result);
+                Assert.True(azh.GetRepoId("batching").Result);
+                Assert.True(azh.GetLastCommit("batching", azh.RepoId.ToString()).Result);
+                var unzip = Path.Combine(d.Folder, "funcunzips");
+                Directory.CreateDirectory(Path.Combine(unzip, "big"));
+                Directory.CreateDirectory(Path.Combine(unzip, "small"));
+                File.WriteAllBytes(Path.Combine(unzip, "big", "a.bin"), new byte[10000000]);
+                File.WriteAllBytes(Path.Combine(unzip, "big", "b.bin"), new byte[10000000]);
+                File.WriteAllText(Path.Combine(unzip, "small", "host.json"), "{}");
+                d.Set("azh", azh);
+                d.Set("_FuncFolderPathUnzipfunc", unzip);
+                var push = typeof(Wizard).GetMethod("PushAllfiles", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                Assert.True(d.OnUi(() => (System.Threading.Tasks.Task<bool>)push.Invoke(d.Wizard, null)).Result);
+                var commits = DevOps("batching/_apis/git/repositories/" + azh.RepoId + "/commits")["value"].Select(c => (string)c["comment"]).ToList();
+                Assert.Equal(3, commits.Count);
+                Assert.Single(commits, c => c.StartsWith("Push wizard big_") && c.EndsWith("_0"));
+                Assert.Single(commits, c => c.StartsWith("Push wizard big_") && c.EndsWith("_last"));
+                Assert.Single(commits, c => c.StartsWith("Push wizard small_") && c.EndsWith("_last"));
+                var items = DevOps("batching/_apis/git/repositories/" + azh.RepoId + "/items?scopePath=/&recursionLevel=full")["value"].Select(i => (string)i["path"]);
+                Assert.Equal(new[] { "/", "/big", "/big/a.bin", "/big/b.bin", "/small", "/small/host.json" }, items.OrderBy(p => p, System.StringComparer.Ordinal));
+            }
+        }
     }
 }
