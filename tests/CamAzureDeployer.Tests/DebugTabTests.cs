@@ -1,0 +1,70 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace CamAzureDeployer.Tests
+{
+    [Collection("ui")]
+    public class DebugTabTests
+    {
+        readonly StandIns _standIns;
+        public DebugTabTests(StandIns standIns) { _standIns = standIns; }
+
+        static JToken DevOps(string org, string pat, string path, string host = "dev.azure.com") { return WizardDriver.GetJson("https://" + host + "/" + org + "/" + path, pat); }
+
+        [Fact]
+        public void Debug_buttons_create_the_application_group_and_DevOps_resources()
+        {
+            using (var d = new WizardDriver(_standIns))
+            {
+                Flows.UpToCreate(d, "debugrun");
+                d.OnUi(() => ((TabControl)d.C("tabControl1")).SelectedTab = (TabPage)d.C("TabPagedebug"));
+                d.Click("button2");
+                d.WaitFor(() => d.C("TBappSecret").Text != "", what: "the application boxes");
+                Assert.Equal(36, d.Text("TBAppid").Length);
+                Assert.Equal(36, d.Text("TBappObjid").Length);
+                Assert.Equal(36, d.Get<string>("_EntObjectId").Length);
+
+                d.Click("BTCreateResource");
+                d.WaitForMessage("Resource Group created and permissions assigned");
+
+                d.Click("BTAzureDevops");
+                d.WaitFor(() => !string.IsNullOrEmpty(d.Get<string>("_azurepipelineid")), 60, "the pipeline");
+                var project = DevOps("contoso", Flows.Pat, "_apis/projects/debugrun");
+                Assert.Equal((string)project["id"], d.Get<string>("_azureprojectid"));
+                Assert.Equal("pipeline-azure-contentmover", (string)DevOps("contoso", Flows.Pat, "debugrun/_apis/pipelines")["value"][0]["name"]);
+                Assert.Equal(2, DevOps("contoso", Flows.Pat, "_apis/serviceendpoint/endpoints")["value"].Count(e => (string)e["serviceEndpointProjectReferences"][0]["projectReference"]["id"] == (string)project["id"]));
+                Assert.Empty(d.Messages.Where(m => m != "Resource Group created and permissions assigned"));
+            }
+        }
+
+        [Fact]
+        public void Sample_run_and_Open_Log_file()
+        {
+            using (var d = new WizardDriver(_standIns))
+            {
+                Flows.UpToCreate(d, "samplerun");
+                CreateTests.ChooseCacheFolder(d);
+                d.OnUi(() => ((TabControl)d.C("tabControl1")).SelectedTab = (TabPage)d.C("TabPagedebug"));
+                d.Click("button1");
+                JToken releases = null;
+                d.WaitFor(() =>
+                {
+                    try { releases = DevOps("sampleorg", "<azure-devops-pat>", d.Get<string>("_azureprojectid") + "/_apis/release/definitions", "vsrm.dev.azure.com")["value"]; }
+                    catch (Exception) { return false; }
+                    return releases.Any();
+                }, 90, "the sample release definition");
+                Assert.Equal("samplerundev-io-etl-api", (string)releases[0]["name"]);
+                Assert.Equal("functions", (string)DevOps("sampleorg", "<azure-devops-pat>", "xcpr0605p5/_apis/pipelines")["value"][0]["name"]);
+
+                d.OnUi(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(d.C("label31"), new object[] { EventArgs.Empty }));
+                System.Threading.Thread.Sleep(2000);
+                lock (d.Messages)
+                    Assert.All(d.Messages, m => Assert.StartsWith("The log file could not be opened, you can find it in this path " + System.IO.Path.Combine(d.Folder, "CamAzureDeployer.log"), m));
+            }
+        }
+    }
+}
