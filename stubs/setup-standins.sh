@@ -11,7 +11,9 @@ certs="$here/certs"
 names=(dev.azure.com vsaex.dev.azure.com vsrm.dev.azure.com)
 mkdir -p "$certs"
 if [ ! -f "$certs/ca.crt" ] || [ ! -f "$certs/devops.crt" ]; then
-  openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=CamAzureDeployer stand-in CA" \
+  # Each CA gets its own name: Mono finds an issuer by name, and an older stand-in CA kept in its
+  # store must not be taken for this one.
+  openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=CamAzureDeployer stand-in CA $(date +%s%N)" \
     -keyout "$certs/ca.key" -out "$certs/ca.crt" 2>/dev/null
   openssl req -newkey rsa:2048 -nodes -subj "/CN=dev.azure.com" -keyout "$certs/devops.key" -out "$certs/devops.csr" 2>/dev/null
   printf 'subjectAltName=DNS:%s,DNS:%s,DNS:%s\nextendedKeyUsage=serverAuth\n' "${names[@]}" > "$certs/devops.ext"

@@ -37,7 +37,7 @@ namespace CamAzureDeployer.Tests
                 Assert.Equal((string)project["id"], d.Get<string>("_azureprojectid"));
                 Assert.Equal("pipeline-azure-contentmover", (string)DevOps("contoso", Flows.Pat, "debugrun/_apis/pipelines")["value"][0]["name"]);
                 Assert.Equal(2, DevOps("contoso", Flows.Pat, "_apis/serviceendpoint/endpoints")["value"].Count(e => (string)e["serviceEndpointProjectReferences"][0]["projectReference"]["id"] == (string)project["id"]));
-                Assert.Empty(d.Messages.Where(m => m != "Resource Group created and permissions assigned"));
+                Assert.DoesNotContain(d.Messages, m => m != "Resource Group created and permissions assigned");
             }
         }
 
