@@ -101,7 +101,7 @@ namespace CamAzureDeployer
             log4net.Config.XmlConfigurator.Configure(new FileInfo("log4net.config"));
             _Logfilename = LogManager.GetRepository().GetAppenders().OfType<log4net.Appender.FileAppender>().Select(a => a.File).FirstOrDefault();
             _RootFolderPath = Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar;
-            _accountsinfo = Properties.Settings.Default.TenantDomainEndpoints.Split(';').Select(x => x.Split('=')).ToDictionary(x => x[0], x => x[1]);
+            _accountsinfo = Properties.Settings.Default.TenantDomainEndpoints.Split(';').Select(x => x.Split(new[] { '=' }, 2)).ToDictionary(x => x[0], x => x[1]);
             lis = _accountsinfo.Keys.ToList();
             _giturlbase = Properties.Settings.Default.FunctionZipsUrl;
             fea = new List<string> { "ETL", "Content Sync", "Both" };
