@@ -21,11 +21,11 @@ namespace CamAzureDeployer
 
             InitializeComponent();
             _parent = parent;
-            // The combo box is a DropDownList bound to the wizard's list. The designer items are
-            // replaced by this binding.
             // Mono raises no TextChanged when a DropDownList's selection changes, so the endpoint
             // also follows the selection.
             CBProsTenantDomain.SelectedIndexChanged += CBProsTenantDomain_TextChanged;
+            // The combo box is a DropDownList bound to the wizard's list. The designer items are
+            // replaced by this binding.
             CBProsTenantDomain.DataSource = _parent.lis;
             tbinfo.Text = "Please before updating your Azure Devops PAT be sure that this is needed and it was requested by your Belrorix representative. " + Environment.NewLine +
                 "To create the new PAT follow the instructions as indicated in the documentation for this product.";

@@ -21,7 +21,6 @@ namespace System.Management.Automation
         readonly Dictionary<string, T> _members = new Dictionary<string, T>(StringComparer.OrdinalIgnoreCase);
         internal void Add(T member) { _members[member.Name] = member; }
         public T this[string name] { get { _members.TryGetValue(name, out var m); return m; } }
-        internal IEnumerable<T> All => _members.Values;
     }
 
     public class PSObject

@@ -18,7 +18,6 @@ namespace System.Management.Automation
         class Application { public string ObjectId, AppId, DisplayName; public List<string> Secrets = new List<string>(); }
 
         static readonly object Sync = new object();
-        static string _loadedFrom;
         static JObject _data;
         static List<Tenant> _tenants;
         static List<Subscription> _subscriptions;
@@ -39,7 +38,6 @@ namespace System.Management.Automation
             lock (Sync)
             {
                 _data = JObject.Parse(File.ReadAllText(path));
-                _loadedFrom = path;
                 var azure = (JObject)_data["azure"] ?? new JObject();
                 _tenants = new List<Tenant>();
                 _subscriptions = new List<Subscription>();
