@@ -242,6 +242,7 @@ namespace CamAzureDeployer
                 if (azurehelper == null)
                 {
                     MessageBox.Show("Please login first");
+                    BTStartWizardBack.Enabled = BTStartWizard.Enabled = CBExistingRG.Enabled = CBRegions.Enabled = true;
                     return;
                 }
                 _TBAppName = TBAppName.Text;
@@ -254,6 +255,7 @@ namespace CamAzureDeployer
                 if (string.IsNullOrWhiteSpace(_cachefolder))
                 {
                     MessageBox.Show("Please select the cache directory firstl");
+                    BTStartWizardBack.Enabled = BTStartWizard.Enabled = CBExistingRG.Enabled = CBRegions.Enabled = true;
                     return;
                 }
 

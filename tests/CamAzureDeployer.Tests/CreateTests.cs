@@ -115,6 +115,11 @@ namespace CamAzureDeployer.Tests
                 Flows.UpToCreate(d, "nocache");
                 d.Click("BTStartWizard");
                 d.WaitForMessage("Please select the cache directory");
+                d.WaitFor(() => new[] { "BTStartWizard", "BTStartWizardBack", "CBRegions", "CBExistingRG" }.All(c => d.C(c).Enabled), what: "the tab enabled again");
+                ChooseCacheFolder(d);
+                d.Click("BTStartWizard");
+                d.WaitForMessage("Process Finished", 180);
+                Assert.True(d.Visible("Check1CreateApp"));
             }
             var otherAccount = StartTests.DataWith(j => j["azure"]["azureAdAccount"] = "someone@else.example");
             using (var d = new WizardDriver(_standIns, otherAccount))
