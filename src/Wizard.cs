@@ -146,13 +146,16 @@ namespace CamAzureDeployer
         }
 
         /// <summary>
-        /// Opens the log file with the system's handler for it.
+        /// Opens the log file with the system's handler for it (xdg-open on Unix).
         /// </summary>
         private void label31_Click(object sender, EventArgs e)
         {
             try
             {
-                System.Diagnostics.Process.Start(_Logfilename);
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    System.Diagnostics.Process.Start("xdg-open", "\"" + _Logfilename + "\"");
+                else
+                    System.Diagnostics.Process.Start(_Logfilename);
             }
             catch (Exception ex)
             {

@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -60,11 +62,23 @@ namespace CamAzureDeployer.Tests
                 Assert.Equal("samplerundev-io-etl-api", (string)releases[0]["name"]);
                 Assert.Equal("functions", (string)DevOps("sampleorg", "<azure-devops-pat>", "xcpr0605p5/_apis/pipelines")["value"][0]["name"]);
 
-                d.OnUi(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(d.C("label31"), new object[] { EventArgs.Empty }));
-                System.Threading.Thread.Sleep(2000);
-                lock (d.Messages)
-                    Assert.All(d.Messages, m => Assert.StartsWith("The log file could not be opened, you can find it in this path " + System.IO.Path.Combine(d.Folder, "CamAzureDeployer.log"), m));
+                // A stand-in xdg-open, first on PATH, writes down what it was asked to open.
+                var bin = Path.Combine(d.Folder, "bin");
+                Directory.CreateDirectory(bin);
+                File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$@\" > \"" + Path.Combine(d.Folder, "opened") + "\"\n");
+                Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+                var path = Environment.GetEnvironmentVariable("PATH");
+                Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+                try
+                {
+                    d.OnUi(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(d.C("label31"), new object[] { EventArgs.Empty }));
+                    d.WaitFor(() => File.Exists(Path.Combine(d.Folder, "opened")) && File.ReadAllText(Path.Combine(d.Folder, "opened")).Trim() != "", 30, "xdg-open");
+                }
+                finally { Environment.SetEnvironmentVariable("PATH", path); }
+                Assert.Equal(Path.Combine(d.Folder, "CamAzureDeployer.log"), File.ReadAllText(Path.Combine(d.Folder, "opened")).Trim());
+                Assert.Empty(d.Messages);
             }
         }
+
     }
 }
