@@ -145,11 +145,44 @@ namespace CamAzureDeployer
 
 
 
+        /// <summary>
+        /// The subscription that the wizard's last step and the Debug tab's button send.
+        /// </summary>
+        private AwsHelper.suscriptionclass subscriptionPost()
+        {
+            AwsHelper.suscriptionclass post = new AwsHelper.suscriptionclass();
+            post.garvizaTenantid = TBProsTenantid.Text;
+            post.url = TBAzureurl.Text;
+            post.reponame = _azurerepoName;
+            post.repoid = _azurerepoId;
+            post.functionsrepoid = _functionsazurerepoId;
+            post.functionspipelineid = _functionsazurepipelineid;
+            post.projectName = _azurerepoName;
+            post.projectid = _azureprojectid;
+            post.prostenantdomain = _CBProsTenantDomain;
+            post.templateddeployed = _ArmTemplateNameSelected;
+            log.Info("Subscribing to automatic updates");
+            // The object is logged before the secret and the token are set, so neither
+            // is written to the log file.
+            log.Info(JsonConvert.SerializeObject(post));
+            post.garvizaSecret = TBProssecret.Text;
+            post.pat = _TBAzurePatPush;
+            return post;
+        }
+
         private async void BTSuscribe_Click(object sender, EventArgs e)
         {
             try
             {
-                
+                AwsHelper aws = new AwsHelper(_awsendpoint);
+                if (!await aws.SuscribeUpdate(subscriptionPost()))
+                {
+                    log.Error("Error aws call ->" + aws.Error);
+                    MessageBox.Show("We could not make the subscription please share log file to Bravito support team ");
+                    return;
+                }
+                log.Info("Subscription succesfull");
+                MessageBox.Show("Subscription succesfull");
             }
             catch (Exception ex)
             {

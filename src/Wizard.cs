@@ -679,23 +679,7 @@ namespace CamAzureDeployer
 
                         //Step 12 - Subscribe to automatic Updates
 
-                        AwsHelper.suscriptionclass post = new AwsHelper.suscriptionclass();
-                        post.garvizaTenantid = TBProsTenantid.Text;
-                        post.url = TBAzureurl.Text;
-                        post.reponame = _azurerepoName;
-                        post.repoid = _azurerepoId;
-                        post.functionsrepoid = _functionsazurerepoId;
-                        post.functionspipelineid = _functionsazurepipelineid;
-                        post.projectName = _azurerepoName;
-                        post.projectid = _azureprojectid;
-                        post.prostenantdomain = _CBProsTenantDomain;
-                        post.templateddeployed = _ArmTemplateNameSelected;
-                        log.Info("Subscribing to automatic updates");
-                        // The object is logged before the secret and the token are set, so neither
-                        // is written to the log file.
-                        log.Info(JsonConvert.SerializeObject(post));
-                        post.garvizaSecret = TBProssecret.Text;
-                        post.pat = _TBAzurePatPush;
+                        AwsHelper.suscriptionclass post = subscriptionPost();
                         // When subscribing is turned off in settings, the step is still marked
                         // complete and the run counts as finished.
                         if (Properties.Settings.Default.subcribeautomaticupdated)

@@ -80,5 +80,23 @@ namespace CamAzureDeployer.Tests
             }
         }
 
+        [Fact]
+        public void Suscribe_button_subscribes_the_tenant_once()
+        {
+            using (var d = new WizardDriver(_standIns))
+            {
+                Flows.UpToCreate(d, "debugsub");
+                d.OnUi(() => ((TabControl)d.C("tabControl1")).SelectedTab = (TabPage)d.C("TabPagedebug"));
+                d.Click("BTSuscribe");
+                d.WaitForMessage("Subscription succesfull");
+                var customer = WizardDriver.GetJson(StandIns.Http + "/_standin/customers/" + Flows.Tenant);
+                Assert.True((bool)customer["subscribed"]);
+                Assert.Equal(Flows.Pat, (string)customer["pat"]);
+                Assert.Equal(Flows.Org, (string)customer["url"]);
+                Assert.Equal("Standard", (string)customer["templateddeployed"]);
+                d.Click("BTSuscribe");
+                d.WaitForMessage("We could not make the subscription");
+            }
+        }
     }
 }
