@@ -58,7 +58,7 @@ namespace CamAzureDeployer
             if (Retargetable(args.Name))
             {
                 var assemblyFound = AppDomain.CurrentDomain.GetAssemblies()
-                    .FirstOrDefault(x => dllName.Equals(GetDllName(x.FullName), System.StringComparison.InvariantCultureIgnoreCase));
+                    .FirstOrDefault(x => GetDllName(args.Name).Equals(GetDllName(x.FullName), System.StringComparison.InvariantCultureIgnoreCase));
                 return assemblyFound;
             }
 

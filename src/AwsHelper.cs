@@ -61,7 +61,7 @@ namespace CamAzureDeployer
             {
                 // Reset first so a previous call's result is never reported for this tenant.
                 alreaysuscribed = false;
-                var client = new HttpClient();
+                using var client = new HttpClient();
                 // Every request carries the secret, tenant id and domain as headers, so all three
                 // must be set before calling.
                 client.DefaultRequestHeaders.Add("Authorization", post.garvizaSecret);
@@ -130,7 +130,7 @@ namespace CamAzureDeployer
             try
             {
   
-                var client = new HttpClient();
+                using var client = new HttpClient();
                 client.DefaultRequestHeaders.Add("Authorization", post.garvizaSecret);
                 client.DefaultRequestHeaders.Add("tenantid", post.garvizaTenantid);
                 client.DefaultRequestHeaders.Add("domain", post.prostenantdomain);
@@ -177,7 +177,7 @@ namespace CamAzureDeployer
             try
             {
 
-                var client = new HttpClient();
+                using var client = new HttpClient();
                 client.DefaultRequestHeaders.Add("Authorization", post.garvizaSecret);
                 client.DefaultRequestHeaders.Add("tenantid", post.garvizaTenantid);
                 client.DefaultRequestHeaders.Add("domain", post.prostenantdomain);

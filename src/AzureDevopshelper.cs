@@ -134,7 +134,7 @@ namespace CamAzureDeployer
                 project preuser = new project();
                 _project = null;
                 HttpMethod method = new HttpMethod("POST");
-                var client = new HttpClient();
+                using var client = new HttpClient();
                 string token = Base64Encode(":" + _pat);
                 // Basic auth with an empty user and the PAT as password, which is what the service
                 // expects for personal access tokens.
@@ -154,10 +154,9 @@ namespace CamAzureDeployer
                         preuser.projectid = result["id"].ToString();
                         preuser.url = result["url"].ToString();
                         preuser.Name = result["name"].ToString();
-                        // A project with no description has no such field in the response; the
-                        // indexer then gives null and ToString throws, which is caught as a
-                        // validation failure.
-                        preuser.description = result["description"].ToString();
+                        // A project with no description has no such field in the response, and
+                        // its description stays null.
+                        preuser.description = result["description"]?.ToString();
                         _project = preuser;
                         return true;
                     }
@@ -204,7 +203,7 @@ namespace CamAzureDeployer
             {
                 List<project> proys = new List<project>();
                 _projects = null;
-               HttpClient client = new HttpClient();
+               using HttpClient client = new HttpClient();
                 string token = Base64Encode(":" + _pat);
                 client.DefaultRequestHeaders.Add("Authorization", "Basic  " + token);
 
@@ -238,7 +237,7 @@ namespace CamAzureDeployer
                         JObject result = JObject.Parse(info);
                     }
                     _error = "We could not validate the Azure Devops information, please validate the url and pat info";
-                    _project = null;
+                    _projects = null;
                     return false;
                 }
                 catch (Exception ex)
@@ -273,7 +272,7 @@ namespace CamAzureDeployer
                 AzureDevopsUser preuser = new AzureDevopsUser();
                 _azuredevopsUser = null;
                 HttpMethod method = new HttpMethod("GET");
-               HttpClient client = new HttpClient();
+               using HttpClient client = new HttpClient();
                 string token = Base64Encode(":" + _pat);
                 client.DefaultRequestHeaders.Add("Authorization", "Basic  " + token);
 
@@ -354,7 +353,7 @@ namespace CamAzureDeployer
                 _error = "";
                 _azuredevopsQueue = null;
                 HttpMethod method = new HttpMethod("GET");
-               HttpClient client = new HttpClient();
+               using HttpClient client = new HttpClient();
                 string token = Base64Encode(":" + _pat);
                 client.DefaultRequestHeaders.Add("Authorization", "Basic  " + token);
 
@@ -394,7 +393,7 @@ namespace CamAzureDeployer
                         JObject result = JObject.Parse(info);
                     }
                     _error = "We could not find the default Queue, please validate the url and pat info";
-                    _project = null;
+                    _azuredevopsQueue = null;
                     return false;
                 }
                 catch (Exception ex)
@@ -426,7 +425,7 @@ namespace CamAzureDeployer
                     ReleaseId = 0;
 
                     HttpMethod method = new HttpMethod("POST");
-                    var client = new HttpClient();
+                    using var client = new HttpClient();
                     string token = Base64Encode(":" + _pat);
                     client.DefaultRequestHeaders.Add("Authorization", "Basic  " + token);
                     // Newlines are removed from the template before it is sent.
@@ -501,24 +500,23 @@ namespace CamAzureDeployer
             try
             {
                 path = path.Replace("\\", "/");
-                    if (_lastcommit == null) 
+                    if (string.IsNullOrWhiteSpace(_lastcommit)) 
                 {
                     _error = "Last commit has not been set";
                     return false;   
                 }
 
 
-                HttpClient client = new HttpClient();
+                using HttpClient client = new HttpClient();
                 string token = Base64Encode(":" + _pat);
                 client.DefaultRequestHeaders.Add("Authorization", "Basic  " + token);
 
                 client.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
 
                 // The body is built by hand with single quotes, which Json.NET and the service
-                // accept, but comment, path and base64 go in unescaped, so a quote in any of them
-                // breaks the JSON. The change is always "add", so pushing a path that already
-                // exists fails.
-                string temp = "{'refUpdates':[{'name':'refs/heads/master','oldObjectId':'" + _lastcommit + "'}],'commits':[{'comment':'" + comment + "','changes':[{'changeType':'add','item':{'path':'"+ path + "'},'newContent':{'content':'" + base64+ "','contentType':'base64encoded'}},]}]}";
+                // accept; comment and path are escaped as single-quoted JSON strings. The change
+                // is always "add", so pushing a path that already exists fails.
+                string temp = "{'refUpdates':[{'name':'refs/heads/master','oldObjectId':'" + _lastcommit + "'}],'commits':[{'comment':" + JsonConvert.ToString(comment, '\'') + ",'changes':[{'changeType':'add','item':{'path':"+ JsonConvert.ToString(path, '\'') + "},'newContent':{'content':'" + base64+ "','contentType':'base64encoded'}},]}]}";
 
 
 
@@ -589,7 +587,7 @@ namespace CamAzureDeployer
                     return false;
                 }
 
-                HttpClient client = new HttpClient();
+                using HttpClient client = new HttpClient();
                 string token = Base64Encode(":" + _pat);
                 client.DefaultRequestHeaders.Add("Authorization", "Basic  " + token);
 
@@ -609,12 +607,12 @@ namespace CamAzureDeployer
                         // become slashes.
                         repoitem resultado = _filesInrepo.Where(x => x.path == path).FirstOrDefault();
                         if (resultado != null)
-                            sb.Append("{'changeType':'edit','item':{'path':'" + path + "'},'newContent':{'content':'" + item.Value + "','contentType':'base64encoded'}},");
+                            sb.Append("{'changeType':'edit','item':{'path':" + JsonConvert.ToString(path, '\'') + "},'newContent':{'content':'" + item.Value + "','contentType':'base64encoded'}},");
                         else
-                            sb.Append("{'changeType':'add','item':{'path':'" + path + "'},'newContent':{'content':'" + item.Value + "','contentType':'base64encoded'}},");
+                            sb.Append("{'changeType':'add','item':{'path':" + JsonConvert.ToString(path, '\'') + "},'newContent':{'content':'" + item.Value + "','contentType':'base64encoded'}},");
                     }
                     else
-                        sb.Append("{'changeType':'add','item':{'path':'" + path + "'},'newContent':{'content':'" + item.Value + "','contentType':'base64encoded'}},");
+                        sb.Append("{'changeType':'add','item':{'path':" + JsonConvert.ToString(path, '\'') + "},'newContent':{'content':'" + item.Value + "','contentType':'base64encoded'}},");
                 }
                 // Each entry ends with a comma, so the last one is cut off. An empty dictionary
                 // gives an empty string and Remove(-1, 1) throws, which the outer catch turns into
@@ -624,7 +622,7 @@ namespace CamAzureDeployer
                 temppath = temppath.Remove(len - 1, 1); 
                 // Every change in the dictionary goes into one commit on refs/heads/master based
                 // on _lastcommit.
-                string temp = "{'refUpdates':[{'name':'refs/heads/master','oldObjectId':'" + _lastcommit + "'}],'commits':[{'comment':'" + comment + "','changes':[" + temppath + "]}]}";
+                string temp = "{'refUpdates':[{'name':'refs/heads/master','oldObjectId':'" + _lastcommit + "'}],'commits':[{'comment':" + JsonConvert.ToString(comment, '\'') + ",'changes':[" + temppath + "]}]}";
 
 
 
@@ -686,7 +684,7 @@ namespace CamAzureDeployer
                 _error = "";
                 _azuredevopsQueue = null;
                 HttpMethod method = new HttpMethod("GET");
-               var client = new HttpClient();
+               using var client = new HttpClient();
                 string token = Base64Encode(":" + _pat);
                 client.DefaultRequestHeaders.Add("Authorization", "Basic  " + token);
 
@@ -768,7 +766,7 @@ namespace CamAzureDeployer
                 _error = "";
                 _azuredevopsQueue = null;
                 HttpMethod method = new HttpMethod("GET");
-                var client = new HttpClient();
+                using var client = new HttpClient();
                 string token = Base64Encode(":" + _pat);
                 client.DefaultRequestHeaders.Add("Authorization", "Basic  " + token);
 
@@ -850,7 +848,7 @@ namespace CamAzureDeployer
                 _error = "";
                 _azuredevopsQueue = null;
                 HttpMethod method = new HttpMethod("GET");
-                var client = new HttpClient();
+                using var client = new HttpClient();
                 string token = Base64Encode(":" + _pat);
                 client.DefaultRequestHeaders.Add("Authorization", "Basic  " + token);
 
@@ -988,6 +986,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
+                _error = ex.Message;
                 return false;
             }
 
@@ -1016,7 +1015,7 @@ namespace CamAzureDeployer
                     return false;
                 }
                 _error = "";
-                HttpClient client = new HttpClient();
+                using HttpClient client = new HttpClient();
                 string token = Base64Encode(":" + _pat);
                 client.DefaultRequestHeaders.Add("Authorization", "Basic  " + token);
 
@@ -1100,7 +1099,7 @@ namespace CamAzureDeployer
 
                     return false;
                 }
-               HttpClient client = new HttpClient();
+               using HttpClient client = new HttpClient();
                 string token = Base64Encode(":" + _pat);
                 client.DefaultRequestHeaders.Add("Authorization", "Basic  " + token);
 
@@ -1115,6 +1114,9 @@ namespace CamAzureDeployer
                 {
                     var info = response.Content.ReadAsStringAsync().Result;
                     JObject result = JObject.Parse(info);
+                    // Cleared first, so a name set by an earlier call never passes for a match.
+                    _repoid = Guid.Empty;
+                    _reponame = null;
                     foreach (var item in result["value"])
                     {
                         // With no name given, the first repository the service lists is used,
@@ -1132,8 +1134,7 @@ namespace CamAzureDeployer
                             break;
                         }
                     }
-                    // Checks _reponame rather than whether a match was found, so a name set by an
-                    // earlier call can make a failed search return true with the old id.
+                    // _reponame is set only when a repository matched.
                     if (string.IsNullOrWhiteSpace(_reponame))
                         return false;
 
@@ -1171,7 +1172,7 @@ namespace CamAzureDeployer
             {
                 _error = "";
                 HttpMethod method = new HttpMethod("POST");
-               HttpClient client = new HttpClient();
+               using HttpClient client = new HttpClient();
                 string token = Base64Encode(":" + _pat);
                 client.DefaultRequestHeaders.Add("Authorization", "Basic  " + token);
 
@@ -1242,7 +1243,7 @@ namespace CamAzureDeployer
             {
                 _error = "";
                 HttpMethod method = new HttpMethod("POST");
-                HttpClient client = new HttpClient();
+                using HttpClient client = new HttpClient();
                 string token = Base64Encode(":" + _pat);
                 client.DefaultRequestHeaders.Add("Authorization", "Basic  " + token);
 
@@ -1315,7 +1316,7 @@ namespace CamAzureDeployer
                 }
                 _error = "";
                 HttpMethod method = new HttpMethod("POST");
-                HttpClient client = new HttpClient();
+                using HttpClient client = new HttpClient();
                 string token = Base64Encode(":" + _pat);
                 client.DefaultRequestHeaders.Add("Authorization", "Basic  " + token);
                 StringBuilder sb = new StringBuilder();
@@ -1358,11 +1359,11 @@ namespace CamAzureDeployer
                         return false;
 
                     }
-                    // A 404 returns true without setting _variableGroupId, so the id can still
-                    // hold the value from an earlier call.
+                    // A 404 means no group was created.
                     if (response.StatusCode == System.Net.HttpStatusCode.NotFound)
                     {
-                        return true;
+                        _error = "The variable group could not be created, the project was not found";
+                        return false;
                     }
 
                     var info = response.Content.ReadAsStringAsync().Result;

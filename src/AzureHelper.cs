@@ -16,9 +16,9 @@ using System.Threading.Tasks;
 namespace CamAzureDeployer
 {
     /// <summary>
-    /// Wraps PowerShell calls for the deployment steps. Each method opens its own runspace, so
-    /// nothing from one call's session variables carries over to the next except through the
-    /// module's own saved context.
+    /// Wraps PowerShell calls for the deployment steps. Each method opens its own runspace and
+    /// disposes it on return, so nothing from one call's session variables carries over to the
+    /// next except through the module's own saved context.
     /// </summary>
     public class AzureHelper
     {
@@ -105,7 +105,7 @@ namespace CamAzureDeployer
             {
                 string errortoReturn = "";
                 initialState = InitialSessionState.CreateDefault();
-                Runspace runspace = RunspaceFactory.CreateRunspace(initialState);
+                using Runspace runspace = RunspaceFactory.CreateRunspace(initialState);
                 runspace.Open();
 
                 Pipeline pipeline = runspace.CreatePipeline();
@@ -165,7 +165,7 @@ namespace CamAzureDeployer
             {
                 initialStateAZureAd = InitialSessionState.CreateDefault();
                 initialStateAZureAd.ImportPSModule(new[] { "AzureAD" });
-                Runspace runspace = RunspaceFactory.CreateRunspace(initialStateAZureAd);
+                using Runspace runspace = RunspaceFactory.CreateRunspace(initialStateAZureAd);
                 runspace.Open();
 
                 Pipeline pipeline = runspace.CreatePipeline();
@@ -202,7 +202,7 @@ namespace CamAzureDeployer
             {
                 // Cleared first so Error reflects only this attempt.
                 this._error = "";
-                Runspace runspace = RunspaceFactory.CreateRunspace(initialState);
+                using Runspace runspace = RunspaceFactory.CreateRunspace(initialState);
                 runspace.Open();
                 Pipeline pipeline = runspace.CreatePipeline();
 
@@ -251,7 +251,7 @@ namespace CamAzureDeployer
         {
             try
             {
-                Runspace runspace = RunspaceFactory.CreateRunspace(initialStateAZureAd);
+                using Runspace runspace = RunspaceFactory.CreateRunspace(initialStateAZureAd);
                 runspace.Open();
                 Pipeline pipeline = runspace.CreatePipeline();
 
@@ -291,7 +291,7 @@ namespace CamAzureDeployer
             {
                 tenants = new List<Tenant>();
 
-                Runspace runspace = RunspaceFactory.CreateRunspace(initialState);
+                using Runspace runspace = RunspaceFactory.CreateRunspace(initialState);
                 runspace.Open();
                 string SCRIPT = "Get-AzTenant";
                 Pipeline pipeline = runspace.CreatePipeline();
@@ -303,11 +303,11 @@ namespace CamAzureDeployer
                 foreach (var t in results)
                 {
                     List<subscription> tenantsubscription = new List<subscription>();
-                    runspace = RunspaceFactory.CreateRunspace(initialState);
-                    runspace.Open();
+                    using Runspace tenantRunspace = RunspaceFactory.CreateRunspace(initialState);
+                    tenantRunspace.Open();
                     // t.ToString() stands in for the tenant id, both here and for Tenant.Id below.
                     string SCRIPT1 = "Get-AzSubscription -TenantId " + t.ToString();
-                    pipeline = runspace.CreatePipeline();
+                    pipeline = tenantRunspace.CreatePipeline();
                     pipeline.Commands.AddScript(SCRIPT1);
                     var suscriptions = pipeline.Invoke();
                     // A tenant is added only inside this branch, so one whose subscription query
@@ -351,7 +351,7 @@ namespace CamAzureDeployer
             {
                 rgs = new List<ResourceGroup>();
 
-                Runspace runspace = RunspaceFactory.CreateRunspace(initialState);
+                using Runspace runspace = RunspaceFactory.CreateRunspace(initialState);
                 runspace.Open();
                 string SCRIPT = "Get-AzResourceGroup";
                 Pipeline pipeline = runspace.CreatePipeline();
@@ -383,7 +383,7 @@ namespace CamAzureDeployer
             try
             {
                 this._error = "";
-                Runspace runspace = RunspaceFactory.CreateRunspace(initialState);
+                using Runspace runspace = RunspaceFactory.CreateRunspace(initialState);
                 runspace.Open();
                 Command command = new Command("New-AzRoleAssignment");
                 command.Parameters.Add("ObjectId", objectid);
@@ -416,7 +416,7 @@ namespace CamAzureDeployer
             try
             {
                 this._error = "";
-                Runspace runspace = RunspaceFactory.CreateRunspace(initialState);
+                using Runspace runspace = RunspaceFactory.CreateRunspace(initialState);
                 runspace.Open();
                 Hashtable tag = new Hashtable();
                 tag.Add("PeopleToContact", "deploy.contact@company.example");
@@ -448,7 +448,7 @@ namespace CamAzureDeployer
         {
             try
             {
-                Runspace runspace = RunspaceFactory.CreateRunspace(initialState);
+                using Runspace runspace = RunspaceFactory.CreateRunspace(initialState);
                 runspace.Open();
                 Command command = new Command("Set-AzContext");
                 command.Parameters.Add("Subscription", suscriptionid);
@@ -471,7 +471,7 @@ namespace CamAzureDeployer
         {
             try
             {
-                Runspace runspace = RunspaceFactory.CreateRunspace(initialState);
+                using Runspace runspace = RunspaceFactory.CreateRunspace(initialState);
                 runspace.Open();
                 Pipeline pipeline = runspace.CreatePipeline();
 
@@ -499,7 +499,7 @@ namespace CamAzureDeployer
             {
                 regions = new List<region>();
 
-                Runspace runspace = RunspaceFactory.CreateRunspace(initialState);
+                using Runspace runspace = RunspaceFactory.CreateRunspace(initialState);
                 runspace.Open();
                 string SCRIPT = "Get-AzLocation";
                 Pipeline pipeline = runspace.CreatePipeline();
@@ -532,8 +532,8 @@ namespace CamAzureDeployer
             try
             {
                 _error = "";
-                // A new HttpClient is created per call and never disposed.
-                HttpClient client = new HttpClient();
+                // A new HttpClient is created per call and disposed when the call ends.
+                using HttpClient client = new HttpClient();
                 try
                 {
                     client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));

@@ -15,8 +15,8 @@ namespace CamAzureDeployer
         /// </summary>
         public static bool Install()
         {
-            // The check only reads the folder's ACL. It does not prove write access, so the writes
-            // below can still throw.
+            // The check writes and removes a probe file, so a folder the user cannot write to is
+            // refused here rather than by the writes below.
             if (!HasWriteAccessToFolder(Directory.GetCurrentDirectory()))
             {
                 MessageBox.Show("You must have Read/Write permission on the directory where application located: " + Directory.GetCurrentDirectory(), "Access required", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -68,13 +68,18 @@ namespace CamAzureDeployer
         {
             try
             {
+                // A readable access list does not prove write access, so a probe file is written
+                // and removed first.
+                var probe = Path.Combine(folderPath, Path.GetRandomFileName());
+                File.WriteAllText(probe, "");
+                File.Delete(probe);
                 // Attempt to get a list of security permissions from the folder. 
                 var ds = Directory.GetAccessControl(folderPath);
                 return true;
             }
             catch (PlatformNotSupportedException)
             {
-                // Where ACLs are not supported (Mono), the writes themselves decide.
+                // Where ACLs are not supported (Mono), the probe write above decides.
                 return true;
             }
             catch (Exception)

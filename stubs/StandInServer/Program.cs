@@ -487,7 +487,7 @@ class DevOpsState
                 var org = new Org { Name = (string)o["name"], Pat = (string)o["pat"] };
                 org.Users = (o["users"] ?? new JArray()).Select(u => new User { Id = Guid.NewGuid().ToString(), Mail = (string)u }).ToList();
                 foreach (var p in o["projects"] ?? new JArray())
-                    org.AddProject((string)p, "Existing project");
+                    org.AddProject((string)p, null);
                 Orgs.Add(org);
             }
         }
@@ -528,7 +528,14 @@ class Project
     public string Id = Guid.NewGuid().ToString(), Name, Description;
     public List<Repo> Repos = new();
     public List<JObject> Pipelines = new(), Queues = new(), VariableGroups = new(), Releases = new();
-    public JObject ToJson(Org o) => new JObject { ["id"] = Id, ["name"] = Name, ["description"] = Description, ["url"] = "https://dev.azure.com/" + o.Name + "/_apis/projects/" + Id, ["state"] = "wellFormed", ["revision"] = 1, ["visibility"] = "private" };
+    public JObject ToJson(Org o)
+    {
+        var json = new JObject { ["id"] = Id, ["name"] = Name, ["url"] = "https://dev.azure.com/" + o.Name + "/_apis/projects/" + Id, ["state"] = "wellFormed", ["revision"] = 1, ["visibility"] = "private" };
+        // As the service does, a project with no description has no such field.
+        if (Description != null)
+            json["description"] = Description;
+        return json;
+    }
 }
 
 class Repo

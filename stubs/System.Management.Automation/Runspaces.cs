@@ -71,7 +71,7 @@ namespace System.Management.Automation.Runspaces
         public static Runspace CreateRunspace(InitialSessionState initialSessionState) { return new Runspace(initialSessionState); }
     }
 
-    public class Runspace
+    public class Runspace : IDisposable
     {
         internal readonly InitialSessionState State;
         internal bool Opened;
@@ -84,6 +84,7 @@ namespace System.Management.Automation.Runspaces
             Opened = true;
         }
         public Pipeline CreatePipeline() { return new Pipeline(this); }
+        public void Dispose() { Opened = false; }
     }
 
     public class CommandParameterCollection : List<KeyValuePair<string, object>>

@@ -198,6 +198,21 @@ namespace CamAzureDeployer.Tests
         }
 
         [Fact]
+        public void Project_and_repository_lookups_load_only_what_exists()
+        {
+            using (var d = new WizardDriver(_standIns, open: false))
+            {
+                var azh = new AzureDevopshelper(Flows.Org, Flows.Pat);
+                // The stand-in's existing project, like one made without a description, has none.
+                Assert.True(azh.GetProject("existingproject").Result);
+                Assert.Equal("existingproject", azh.LoadedProject.Name);
+                Assert.True(azh.GetRepoId("existingproject").Result);
+                Assert.False(azh.GetRepoId("functions").Result);
+                Assert.Equal(System.Guid.Empty, azh.RepoId);
+            }
+        }
+
+        [Fact]
         public void PushAllfiles_splits_a_folder_into_pushes_under_the_size_limit()
         {
             using (var d = new WizardDriver(_standIns))

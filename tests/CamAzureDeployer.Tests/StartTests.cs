@@ -35,6 +35,26 @@ namespace CamAzureDeployer.Tests
         }
 
         [Fact]
+        public void Unwritable_working_folder_is_refused_with_the_warning()
+        {
+            using (var d = new WizardDriver(_standIns, open: false))
+            {
+                Directory.SetCurrentDirectory("/proc");
+                Assert.False(FileInstaller.Install());
+                Assert.Contains("You must have Read/Write permission on the directory where application located: /proc", d.Messages);
+            }
+        }
+
+        [Fact]
+        public void Retargetable_reference_resolves_to_the_loaded_assembly_of_that_name()
+        {
+            // Loaded in memory only, so the runtime can find it nowhere but through the resolver.
+            AssemblyResolver.Initialize();
+            var loaded = System.Reflection.Emit.AssemblyBuilder.DefineDynamicAssembly(new System.Reflection.AssemblyName("Sample.Retargeted"), System.Reflection.Emit.AssemblyBuilderAccess.Run);
+            Assert.Same(loaded, System.Reflection.Assembly.Load("Sample.Retargeted, Version=2.0.0.0, Culture=neutral, PublicKeyToken=null, Retargetable=Yes"));
+        }
+
+        [Fact]
         public void Missing_module_shows_the_module_error()
         {
             var data = DataWith(j => j["azure"]["modules"] = new JArray("Az"));
