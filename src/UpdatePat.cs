@@ -46,9 +46,9 @@ namespace CamAzureDeployer
                 else
                 {
                     this.lberror.Text = "";
-                    // The button stays disabled unless validation fails. After a successful check
-                    // the credential fields are locked, so the PAT update uses exactly the values
-                    // that were validated.
+                    // The button stays disabled unless validation fails or throws. After a
+                    // successful check the credential fields are locked, so the PAT update uses
+                    // exactly the values that were validated.
                     btvalidate.Enabled = false;
                     progressBar1.Visible = true;
                     lbprogressbar.Visible = true;
@@ -105,6 +105,7 @@ namespace CamAzureDeployer
             catch (Exception ex)
             {
                 this._parent.log.Error($"Unexpected error 787a -> {ex.Message}");
+                btvalidate.Enabled = true;
                 MessageBox.Show("Unexpected error, please send the log to the support center");
             }
             finally

@@ -80,6 +80,7 @@ namespace CamAzureDeployer
                        if (azurehelper == null)
                            azurehelper = new AzureHelper();
 
+                       azurehelper.ProcessCompleted -= Azurehelper_ProcessCompleted;
                        azurehelper.ProcessCompleted += Azurehelper_ProcessCompleted;
 
                        SetControlPropertyThreadSafe(TBDebug, "Text", _urlgit);
@@ -151,8 +152,8 @@ namespace CamAzureDeployer
 
 
                     // success is set only at the end of the successful login path. Every failure
-                    // inside the task therefore lands here and re-enables the login and
-                    // deployment-type controls.
+                    // inside the task that returns lands here and re-enables the login and
+                    // deployment-type controls; an exception does so in the catch below.
                     if (!success)
                     {
                         SetControlPropertyThreadSafe(BTLogin, "Enabled", true);
@@ -170,6 +171,8 @@ namespace CamAzureDeployer
                 MethodBase methodInformation = MethodBase.GetCurrentMethod();
                 string methodName = methodInformation.Name;
                 log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                SetControlPropertyThreadSafe(BTLogin, "Enabled", true);
+                SetControlPropertyThreadSafe(CBDeploymentType, "Enabled", true);
 
                 // Only exceptions whose text contains "It seems like" are shown to the user as
                 // they are. All others get a generic message.
@@ -259,6 +262,7 @@ namespace CamAzureDeployer
                     return;
                 }
 
+                azh.AlertEmited -= Azh_AlertEmited;
                 azh.AlertEmited += Azh_AlertEmited;
 
 
@@ -339,6 +343,8 @@ namespace CamAzureDeployer
 
                         SetControlPropertyThreadSafe(BTStartWizardBack, "Enabled", true);
                         SetControlPropertyThreadSafe(BTStartWizard, "Enabled", true);
+                        SetControlPropertyThreadSafe(CBExistingRG, "Enabled", true);
+                        SetControlPropertyThreadSafe(CBRegions, "Enabled", true);
 
                         MessageBox.Show("Error in the validation " + _error);
                     }
@@ -425,7 +431,7 @@ namespace CamAzureDeployer
         {
             _error = "";
             HttpMethod method = new HttpMethod("POST");
-            var client = new HttpClient();
+            using var client = new HttpClient();
             // Azure DevOps takes a personal access token as the password of HTTP Basic auth with
             // an empty user name, so only ":" plus the PAT is encoded. For example, ":abc" becomes
             // "OmFiYw==".
@@ -478,7 +484,7 @@ namespace CamAzureDeployer
                 // The name carries a timestamp suffix so that each run creates its own connection
                 // instead of reusing one already in the project. Both the pipeline file and the
                 // generic endpoint are built from this name.
-                _AzuredevopsEndpointName = "Bravito_ContentMover_" + DateTime.Now.ToString("yyyyMMddhhmmss");
+                _AzuredevopsEndpointName = "Bravito_ContentMover_" + DateTime.Now.ToString("yyyyMMddHHmmss");
 
                 string temp = "{'data':{'subscriptionId':'" + _subscriptionid + "','subscriptionName':'" + _subscriptionName + "','environment':'AzureCloud','scopeLevel':'Subscription','creationMode':'Manual'}," +
                     "'name':'" + _AzuredevopsEndpointName + "','type':'AzureRM','url':'https://management.azure.com/'," +
@@ -629,9 +635,10 @@ namespace CamAzureDeployer
                         return false;
                     }
                     lines = this._fileloaded;
-                    lines = lines.Replace("'", "'");
-                    // The YAML goes into the push body as a raw-text JSON string, so real line
-                    // breaks are turned into the two characters backslash and n.
+                    // The YAML goes into the push body as a single-quoted raw-text JSON string, so
+                    // backslashes and quotes are escaped and real line breaks are turned into the
+                    // two characters backslash and n.
+                    lines = lines.Replace("\\", "\\\\").Replace("'", "\\'");
                     lines = lines.Replace("\n", "\\n");
 
 
@@ -693,7 +700,7 @@ namespace CamAzureDeployer
                 //Paquete1. Push del codigo del pipeline dentro del proyecto ya creado. Azure project DevOps
                 //https://docs.microsoft.com/en-us/rest/api/azure/devops/git/pushes/create?view=azure-devops-rest-6.0
                 HttpMethod method = new HttpMethod("POST");
-                var client = new HttpClient();
+                using var client = new HttpClient();
                 string token = Base64Encode(":" + _TBAzurePat);
                 client.DefaultRequestHeaders.Add("Authorization", "Basic  " + token);
                 client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
@@ -794,7 +801,7 @@ namespace CamAzureDeployer
 
 
             HttpMethod method = new HttpMethod("POST");
-            var client = new HttpClient();
+            using var client = new HttpClient();
             string token = Base64Encode(":" + TBAzurePat.Text);
             client.DefaultRequestHeaders.Add("Authorization", "Basic  " + token);
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));

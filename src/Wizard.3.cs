@@ -97,7 +97,7 @@ namespace CamAzureDeployer
                     if (res)
                     {
                         idusuerApp = azh.AzuredevopsUser.Id;
-                        log.Info("Azure devops approver user information Ok -> " + idusuerown);
+                        log.Info("Azure devops approver user information Ok -> " + idusuerApp);
                     }
                     else
                     {
@@ -203,7 +203,7 @@ namespace CamAzureDeployer
             try
             {
                 _error = "";
-                HttpClient client = new HttpClient();
+                using HttpClient client = new HttpClient();
                 // Basic auth expects base64 of "user:password". The leading colon leaves the user
                 // empty and sends the PAT as the password.
                 string token = Base64Encode(":" + _TBAzurePat);
@@ -643,23 +643,35 @@ namespace CamAzureDeployer
                 CBRegions.Visible = false;
                 // The resource group query runs off the UI thread, so every control change inside
                 // goes through SetControlPropertyThreadSafe.
-                await Task.Run(async () =>
+                try
                 {
-                    // The subscription must be set before listing, or the groups would come from
-                    // another subscription.
-                    azurehelper.SetSubscription(_subscriptionid);
-                    List<AzureHelper.ResourceGroup> rg = azurehelper.getResourceGroups();
-                    SetControlPropertyThreadSafe(CBResourceGroup, "DataSource", rg.Select(x => x.Name).ToList<string>());
-                    SetControlPropertyThreadSafe(TBResourceGroup, "Enabled", true);
-                    SetControlPropertyThreadSafe(label30, "Text", "Enroll existing Resource Group");
-                    SetControlPropertyThreadSafe(CBRegions, "Visible", false);
-                    SetControlPropertyThreadSafe(LbExistingRGRegion, "Visible", true);
-                    SetControlPropertyThreadSafe(CBResourceGroup, "Visible", true);
-                    SetControlPropertyThreadSafe(LbLoadingRG, "Visible", false);
-                    SetControlPropertyThreadSafe(BTStartWizardBack, "Enabled", true);
-                    SetControlPropertyThreadSafe(BTStartWizard, "Enabled", true);
-                    log.Info("RG succesfully loaded!");
-                });
+                    await Task.Run(async () =>
+                    {
+                        // The subscription must be set before listing, or the groups would come
+                        // from another subscription.
+                        azurehelper.SetSubscription(_subscriptionid);
+                        List<AzureHelper.ResourceGroup> rg = azurehelper.getResourceGroups();
+                        SetControlPropertyThreadSafe(CBResourceGroup, "DataSource", rg.Select(x => x.Name).ToList<string>());
+                        SetControlPropertyThreadSafe(TBResourceGroup, "Enabled", true);
+                        SetControlPropertyThreadSafe(label30, "Text", "Enroll existing Resource Group");
+                        SetControlPropertyThreadSafe(CBRegions, "Visible", false);
+                        SetControlPropertyThreadSafe(LbExistingRGRegion, "Visible", true);
+                        SetControlPropertyThreadSafe(CBResourceGroup, "Visible", true);
+                        SetControlPropertyThreadSafe(LbLoadingRG, "Visible", false);
+                        SetControlPropertyThreadSafe(BTStartWizardBack, "Enabled", true);
+                        SetControlPropertyThreadSafe(BTStartWizard, "Enabled", true);
+                        log.Info("RG succesfully loaded!");
+                    });
+                }
+                catch (Exception ex)
+                {
+                    // A failed listing (getResourceGroups gives null) turns navigation back on.
+                    log.Error("Error loading the Resource Groups " + ex.Message);
+                    LbLoadingRG.Visible = false;
+                    BTStartWizardBack.Enabled = true;
+                    BTStartWizard.Enabled = true;
+                    MessageBox.Show("We could not load the Resource Groups, please try again");
+                }
 
             }
             else

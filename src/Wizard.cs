@@ -179,24 +179,26 @@ namespace CamAzureDeployer
                 bool resultrg = false;
                 bool resultzp = false;
                 _error = "";
+                string mailof = "owner";
                 try
                 {
                     // The MailAddress constructor throws ArgumentException for an empty string and
                     // FormatException for a malformed address; both are turned into the same
-                    // message.
+                    // message, naming the owner or the approver.
                     var addr = new System.Net.Mail.MailAddress(TBAzureOwnemail.Text);
+                    mailof = "approver";
                     if (_AzureDevopsRelasewithApproval)
-                        new System.Net.Mail.MailAddress(TBAzureOwnemail.Text);
+                        new System.Net.Mail.MailAddress(TBAzureAuthemail.Text);
                 }
                 catch (ArgumentException ex)
                 {
-                    _error = "Please type a valid email for the owner of the deployment";
+                    _error = "Please type a valid email for the " + mailof + " of the deployment";
                     return false;
 
                 }
                 catch (FormatException)
                 {
-                    _error = "Please type a valid email for the owner of the deployment";
+                    _error = "Please type a valid email for the " + mailof + " of the deployment";
                     return false;
                 }
                 azh = new AzureDevopshelper(TBAzureurl.Text, TBAzurePat.Text);
@@ -393,7 +395,14 @@ namespace CamAzureDeployer
                 dict.Add("/functionsPipeline.yml", Base64Encode(_fileloaded));
                 rest = await azh.createPush("Functions pipeline", dict);
 
-                rest = await azh.createPipeline("/functionsPipeline.yml", "functions");
+                if (rest)
+                    rest = await azh.createPipeline("/functionsPipeline.yml", "functions");
+                if (!rest)
+                {
+                    log.Error("functions Pipeline creation failed " + azh.Error);
+                    _error = azh.Error;
+                    return false;
+                }
                 // The pipeline id is kept here because it is later sent with the automatic update
                 // subscription.
                 _functionsazurepipelineid = azh.Pipelineid;
@@ -402,26 +411,31 @@ namespace CamAzureDeployer
                 completed(step.check12funcpipe);
                 start(step.check13deployfunc);
 
-                bool rest2 = false;
+                bool rest2 = true;
                 // "ETL" adds the six ETL apps, "Content Sync" adds the three content sync apps,
-                // and "Both" adds all nine.
+                // and "Both" adds all nine. Any failed definition fails the step.
                 if (_CBProsFeature == "ETL" || _CBProsFeature == "Both")
                 {
-                    rest2 = await createFuntionReleaseDef(etlApiAppName, azh.Pipelineid, etlApiAppName, "etl-api.zip");
-                    rest2 = await createFuntionReleaseDef(etlRenewalAppName, azh.Pipelineid, etlRenewalAppName, "etl-renewal.zip");
-                    rest2 = await createFuntionReleaseDef(etlMappingAppName, azh.Pipelineid, etlMappingAppName, "etl-mapping.zip");
-                    rest2 = await createFuntionReleaseDef(etlProcessAppName, azh.Pipelineid, etlProcessAppName, "etl-process.zip");
-                    rest2 = await createFuntionReleaseDef(etlActionAppName, azh.Pipelineid, etlActionAppName, "etl-action.zip");
-                    rest2 = await createFuntionReleaseDef(etlOfficeAuditAppName, azh.Pipelineid, etlOfficeAuditAppName, "etl-office-audit.zip");
+                    rest2 &= await createFuntionReleaseDef(etlApiAppName, azh.Pipelineid, etlApiAppName, "etl-api.zip");
+                    rest2 &= await createFuntionReleaseDef(etlRenewalAppName, azh.Pipelineid, etlRenewalAppName, "etl-renewal.zip");
+                    rest2 &= await createFuntionReleaseDef(etlMappingAppName, azh.Pipelineid, etlMappingAppName, "etl-mapping.zip");
+                    rest2 &= await createFuntionReleaseDef(etlProcessAppName, azh.Pipelineid, etlProcessAppName, "etl-process.zip");
+                    rest2 &= await createFuntionReleaseDef(etlActionAppName, azh.Pipelineid, etlActionAppName, "etl-action.zip");
+                    rest2 &= await createFuntionReleaseDef(etlOfficeAuditAppName, azh.Pipelineid, etlOfficeAuditAppName, "etl-office-audit.zip");
                 }
                 if (_CBProsFeature == "Content Sync" || _CBProsFeature == "Both")
                 {
-                    rest2 = await createFuntionReleaseDef(csApiAppName, azh.Pipelineid, csApiAppName, "contentsync-api.zip");
-                    rest2 = await createFuntionReleaseDef(csProcessAppName, azh.Pipelineid, csProcessAppName, "contentsync-process.zip");
-                    rest2 = await createFuntionReleaseDef(csRetryAppName, azh.Pipelineid, csRetryAppName, "contentsync-retry.zip");
+                    rest2 &= await createFuntionReleaseDef(csApiAppName, azh.Pipelineid, csApiAppName, "contentsync-api.zip");
+                    rest2 &= await createFuntionReleaseDef(csProcessAppName, azh.Pipelineid, csProcessAppName, "contentsync-process.zip");
+                    rest2 &= await createFuntionReleaseDef(csRetryAppName, azh.Pipelineid, csRetryAppName, "contentsync-retry.zip");
                 }
                 // The config app gets a release definition whatever feature was chosen.
-                rest2 = await createFuntionReleaseDef(configAppName, azh.Pipelineid, configAppName, "etl-config.zip");
+                rest2 &= await createFuntionReleaseDef(configAppName, azh.Pipelineid, configAppName, "etl-config.zip");
+                if (!rest2)
+                {
+                    log.Error("Functions release definition creation failed " + azh.Error);
+                    return false;
+                }
 
                 completed(step.check13deployfunc);
 
@@ -430,7 +444,8 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-
+                log.Error(" Unexpected Error in wizardfunctions " + ex.Message);
+                _error = ex.Message;
                 return false;
             }
         }
@@ -851,6 +866,8 @@ namespace CamAzureDeployer
                     {
                         log.Error("Error while unzipping file " + file + " Error ->" + ex.Message);
                         MessageBox.Show("The cache path is to long, please try again selecting a cache folder closer to the root of your hard-drive");
+                        _error = "Error while unzipping file " + file + " " + ex.Message;
+                        return false;
                     }
 
                 }
@@ -920,6 +937,8 @@ namespace CamAzureDeployer
                             // keeps the commit names within one folder distinct, for example "Push
                             // wizard etl-api_<guid>_0", then "_1", and "_last" for the remainder.
                             bool ress = await azh.createPush("Push wizard " + dirname + "_" + id.ToString()+"_"+count.ToString(), filestosend);
+                            if (!ress)
+                                return false;
                             log.Info("Push wizard " + dirname + "_" + id.ToString() +"_"+count.ToString());
                             packagesSended++;
                             double porcentaje = (packagesSended / packages2send) * 100;
@@ -947,8 +966,12 @@ namespace CamAzureDeployer
                     if (filestosend.Count > 0)
                     {
                         bool ress = await azh.createPush("Push wizard " + dirname + "_" + id.ToString() + "_last", filestosend);
+                        if (!ress)
+                            return false;
                         log.Info("Push wizard " + dirname + "_" + id.ToString() + "_last");
                         filestosend = new Dictionary<string, string>();
+                        // The next folder's batches start from an empty total.
+                        countsize = 0;
 
                     }
                 };

@@ -98,8 +98,8 @@ namespace CamAzureDeployer.Tests
                 d.OnUi(() => ((ComboBox)d.C("CBRegions")).SelectedIndex = -1);
                 d.Click("BTStartWizard");
                 d.WaitForMessage("Error in the validation Please select a Region");
-                d.WaitFor(() => d.C("BTStartWizard").Enabled, what: "Start enabled");
-                d.OnUi(() => { d.C("CBExistingRG").Enabled = true; ((CheckBox)d.C("CBExistingRG")).Checked = true; });
+                d.WaitFor(() => new[] { "BTStartWizard", "CBRegions", "CBExistingRG" }.All(c => d.C(c).Enabled), what: "Start, the region list and Existing Resource Group enabled");
+                d.OnUi(() => ((CheckBox)d.C("CBExistingRG")).Checked = true);
                 d.WaitFor(() => d.C("CBResourceGroup").Visible && d.C("BTStartWizard").Enabled, what: "the resource group list");
                 d.OnUi(() => ((ComboBox)d.C("CBResourceGroup")).SelectedIndex = -1);
                 d.Click("BTStartWizard");
@@ -238,6 +238,13 @@ namespace CamAzureDeployer.Tests
                 Assert.Single(commits, c => c.StartsWith("Push wizard small_") && c.EndsWith("_last"));
                 var items = DevOps("batching/_apis/git/repositories/" + azh.RepoId + "/items?scopePath=/&recursionLevel=full")["value"].Select(i => (string)i["path"]);
                 Assert.Equal(new[] { "/", "/big", "/big/a.bin", "/big/b.bin", "/small", "/small/host.json" }, items.OrderBy(p => p, System.StringComparer.Ordinal));
+
+                // Someone else pushes meanwhile, so the next push is refused and PushAllfiles fails.
+                var other = new AzureDevopshelper(Flows.Org, Flows.Pat);
+                Assert.True(other.GetProject("batching").Result && other.GetRepoId("batching").Result && other.GetLastCommit("batching", other.RepoId.ToString()).Result);
+                Assert.True(other.createPush("Someone else", "/other.txt", "b3RoZXI=").Result);
+                Assert.False(d.OnUi(() => (System.Threading.Tasks.Task<bool>)push.Invoke(d.Wizard, null)).Result);
+                Assert.Contains("has already been updated by another client", azh.Error);
             }
         }
     }

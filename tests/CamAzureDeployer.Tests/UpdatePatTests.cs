@@ -47,6 +47,15 @@ namespace CamAzureDeployer.Tests
                 d.Click("btvalidate", dialog);
                 d.WaitFor(() => d.C("lberror", dialog).Text.StartsWith("Tenand id and secrect can not be empty and Tenant id must have at least 36"), what: "the length rule");
 
+                // With no domain chosen the validation throws; Validate stays usable for a retry.
+                d.Type("TBProsTenantid", Flows.Tenant, dialog);
+                d.Type("TBProssecret", Flows.Secret, dialog);
+                d.OnUi(() => ((System.Windows.Forms.ComboBox)d.C("CBProsTenantDomain", dialog)).SelectedIndex = -1);
+                d.Click("btvalidate", dialog);
+                d.WaitForMessage("Unexpected error, please send the log to the support center");
+                d.WaitFor(() => d.C("btvalidate", dialog).Enabled, what: "Validate enabled again");
+                d.OnUi(() => ((System.Windows.Forms.ComboBox)d.C("CBProsTenantDomain", dialog)).SelectedItem = "sampletenant.example");
+
                 d.Type("TBProsTenantid", Flows.Tenant, dialog);
                 d.Type("TBProssecret", Flows.Secret, dialog);
                 d.Click("btvalidate", dialog);
