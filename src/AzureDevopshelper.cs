@@ -131,7 +131,7 @@ namespace CamAzureDeployer
         {
             try
             {
-                project preuser = new project();
+                project loaded = new project();
                 _project = null;
                 HttpMethod method = new HttpMethod("POST");
                 using var client = new HttpClient();
@@ -151,13 +151,13 @@ namespace CamAzureDeployer
 
                         var info = response.Content.ReadAsStringAsync().Result;
                         JObject result = JObject.Parse(info);
-                        preuser.projectid = result["id"].ToString();
-                        preuser.url = result["url"].ToString();
-                        preuser.Name = result["name"].ToString();
+                        loaded.projectid = result["id"].ToString();
+                        loaded.url = result["url"].ToString();
+                        loaded.Name = result["name"].ToString();
                         // A project with no description has no such field in the response, and
                         // its description stays null.
-                        preuser.description = result["description"]?.ToString();
-                        _project = preuser;
+                        loaded.description = result["description"]?.ToString();
+                        _project = loaded;
                         return true;
                     }
                     else
@@ -617,12 +617,11 @@ namespace CamAzureDeployer
                 // Each entry ends with a comma, so the last one is cut off. An empty dictionary
                 // gives an empty string and Remove(-1, 1) throws, which the outer catch turns into
                 // a false result.
-                string temppath = sb.ToString();
-                var len = temppath.Length;
-                temppath = temppath.Remove(len - 1, 1); 
+                string changes = sb.ToString();
+                changes = changes.Remove(changes.Length - 1, 1);
                 // Every change in the dictionary goes into one commit on refs/heads/master based
                 // on _lastcommit.
-                string temp = "{'refUpdates':[{'name':'refs/heads/master','oldObjectId':'" + _lastcommit + "'}],'commits':[{'comment':" + JsonConvert.ToString(comment, '\'') + ",'changes':[" + temppath + "]}]}";
+                string temp = "{'refUpdates':[{'name':'refs/heads/master','oldObjectId':'" + _lastcommit + "'}],'commits':[{'comment':" + JsonConvert.ToString(comment, '\'') + ",'changes':[" + changes + "]}]}";
 
 
 
@@ -1330,13 +1329,12 @@ namespace CamAzureDeployer
                 }
                 // Same trailing comma trim as the multi file push; an empty secrets dictionary
                 // throws here and the method returns false.
-                string temperr = sb.ToString();
-                var len = temperr.Length;
-                temperr = temperr.Remove(len - 1, 1);
+                string variables = sb.ToString();
+                variables = variables.Remove(variables.Length - 1, 1);
                client.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
 
 
-                string temp = "{'name':'" + Name + "','description':'" + description + "','variableGroupProjectReferences':[{'name':'"+ Name + "','projectReference':{'id':'"+ _project.projectid + "','name':'"+ _project.Name + "'}}],'variables':{"+ temperr + "}}";
+                string temp = "{'name':'" + Name + "','description':'" + description + "','variableGroupProjectReferences':[{'name':'"+ Name + "','projectReference':{'id':'"+ _project.projectid + "','name':'"+ _project.Name + "'}}],'variables':{"+ variables + "}}";
                 string aenviar = _urlbase + "/" + _project.Name + "/_apis/distributedtask/variablegroups?api-version=6.0-preview.2";
                 HttpContent content = new StringContent(temp, Encoding.UTF8, "application/json");
                 HttpRequestMessage request = new HttpRequestMessage(method, aenviar) { Content = content };

@@ -411,7 +411,7 @@ namespace CamAzureDeployer
         /// Returns the new group's resourceId, or an empty string on failure with the reason in
         /// Error.
         /// </summary>
-        public string CreateRG(string TBResourceGroup, string AzureRegion)
+        public string CreateRG(string resourceGroupName, string AzureRegion)
         {
             try
             {
@@ -424,7 +424,7 @@ namespace CamAzureDeployer
                 Command command = new Command("New-AzResourceGroup");
                 // Every group created here carries these two fixed tags.
                 command.Parameters.Add("Tag", tag);
-                command.Parameters.Add("Name", TBResourceGroup);
+                command.Parameters.Add("Name", resourceGroupName);
                 command.Parameters.Add("Location", AzureRegion);
                 Pipeline pipeline = runspace.CreatePipeline();
                 pipeline.Commands.Add(command);

@@ -30,7 +30,7 @@ namespace CamAzureDeployer
         /// placeholders and posts it through azh. Returns false with _error or a log entry on any
         /// failed step; exceptions are caught and reported as "could not be read".
         /// </summary>
-        private async Task<Boolean> createFuntionReleaseDef(string realeaseName, string azurepipelineid, string functionname, string zipname)
+        private async Task<Boolean> createFuntionReleaseDef(string releaseName, string azurepipelineid, string functionname, string zipname)
         {
             try
             {
@@ -110,7 +110,7 @@ namespace CamAzureDeployer
                
                 // Every Replace swaps all occurrences, so a placeholder may appear many times in
                 // the template. A token with no match is left as is.
-                lines = ((lines.Replace("#{name}#", realeaseName)).Replace("#{AzureDOUserIdOwn}#", idusuerown)).Replace("#{AzureDOUserIdApp}#", idusuerApp);
+                lines = ((lines.Replace("#{name}#", releaseName)).Replace("#{AzureDOUserIdOwn}#", idusuerown)).Replace("#{AzureDOUserIdApp}#", idusuerApp);
                 // #{releaseNameFormat}# gets the same value as #{zipname}#. The agent name is
                 // fixed, and the queue id comes from the lookup above.
                 lines = (((((((((((((lines.Replace("#{AgentName}#", "windows-latest")).Replace("#{queueId}#", azh.AzuredevopsQueue.id.ToString())).Replace("#{azureResourceManagerConnection}#", _AzuredevopsEndpointARM)).Replace("#{subscriptionId}#", _subscriptionid)).Replace("#{resourceGroupName}#", _resourceGroup)).Replace("#{GazureResourceManagerConnection}#", _AzuredevopsEndpointGeneric)).Replace("#{tenantid}#", _TBProsTenantid)).Replace("#{region}#", _CBProsTenantDomain)).Replace("#{artifactId}#", azurepipelineid)).Replace("#{projectid}#", _azureprojectid)).Replace("#{project}#", _TBAppName)).Replace("#{functionName}#", functionname)).Replace("#{zipname}#", zipname)).Replace("#{releaseNameFormat}#", zipname);
@@ -750,7 +750,7 @@ namespace CamAzureDeployer
         /// </summary>
         private void BtLoadconfigjson_Click(object sender, EventArgs e)
         {
-            System.IO.StreamReader shit = null;
+            System.IO.StreamReader reader = null;
             try
             {
                 log.Info("Loading data for CAM from Json");
@@ -760,9 +760,9 @@ namespace CamAzureDeployer
                 var filename = openFileDialog1.FileName;    // get file path of your file   
                 var fileNameWithOutPath = Path.GetFileName(filename);
                 var fileStream = openFileDialog1.OpenFile();
-                shit = new System.IO.StreamReader(fileStream);
-                string jsonelcojo= shit.ReadToEnd();
-                dynamic dynJson = JObject.Parse(jsonelcojo);
+                reader = new System.IO.StreamReader(fileStream);
+                string json = reader.ReadToEnd();
+                dynamic dynJson = JObject.Parse(json);
                 try { TBProsTenantid.Text = dynJson.parameters.BravitoTenantId.value; }catch(Exception ex) { }
 
                 try { TBProsEncripKey.Text = dynJson.parameters.BravitoEncryptedKey.value; } catch (Exception ex) { }
@@ -811,11 +811,11 @@ namespace CamAzureDeployer
                 {
                     lberror.Visible = false;
                 }
-                if (shit != null)
+                if (reader != null)
                 {
-                    shit.Close();
-                    shit.Dispose();
-                    shit = null;
+                    reader.Close();
+                    reader.Dispose();
+                    reader = null;
                 }
             }
 
