@@ -559,9 +559,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                var method = System.Reflection.MethodInfo.GetCurrentMethod();
-                var methodName = method.Name;
-                _error = " Unexpected Error in " + methodName + " " + ex.Message;
+                _error = " Unexpected Error in " + System.Reflection.MethodInfo.GetCurrentMethod().Name + " " + ex.Message;
                 return false;
             }
         }
@@ -664,9 +662,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                var method = System.Reflection.MethodInfo.GetCurrentMethod();
-                var methodName = method.Name;
-                _error = " Unexpected Error in " + methodName + " " + ex.Message;
+                _error = " Unexpected Error in " + System.Reflection.MethodInfo.GetCurrentMethod().Name + " " + ex.Message;
                 return false;
             }
         }
@@ -1078,9 +1074,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                var method = System.Reflection.MethodInfo.GetCurrentMethod();
-                var methodName = method.Name;
-                _error = " Unexpected Error in " + methodName + " " + ex.Message;
+                _error = " Unexpected Error in " + System.Reflection.MethodInfo.GetCurrentMethod().Name + " " + ex.Message;
                 return false;
             }
         }
@@ -1156,9 +1150,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                var method = System.Reflection.MethodInfo.GetCurrentMethod();
-                var methodName = method.Name;
-                _error = " Unexpected Error in " + methodName + " " + ex.Message;
+                _error = " Unexpected Error in " + System.Reflection.MethodInfo.GetCurrentMethod().Name + " " + ex.Message;
                 return false;
             }
 
@@ -1227,9 +1219,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                var method = System.Reflection.MethodInfo.GetCurrentMethod();
-                var methodName = method.Name;
-                _error = " Unexpected Error in " + methodName + " " + ex.Message;
+                _error = " Unexpected Error in " + System.Reflection.MethodInfo.GetCurrentMethod().Name + " " + ex.Message;
                 return false;
             }
 
@@ -1289,9 +1279,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                var method = System.Reflection.MethodInfo.GetCurrentMethod();
-                var methodName = method.Name;
-                _error = " Unexpected Error in " + methodName + " " + ex.Message;
+                _error = " Unexpected Error in " + System.Reflection.MethodInfo.GetCurrentMethod().Name + " " + ex.Message;
                 return false;
             }
 
@@ -1379,9 +1367,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                var method = System.Reflection.MethodInfo.GetCurrentMethod();
-                var methodName = method.Name;
-                _error = " Unexpected Error in " + methodName + " " + ex.Message;
+                _error = " Unexpected Error in " + System.Reflection.MethodInfo.GetCurrentMethod().Name + " " + ex.Message;
                 return false;
             }
 

@@ -168,9 +168,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                MethodBase methodInformation = MethodBase.GetCurrentMethod();
-                string methodName = methodInformation.Name;
-                log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                log.Error(" Unexpected Error in " + MethodBase.GetCurrentMethod().Name + " " + ex.Message);
                 SetControlPropertyThreadSafe(BTLogin, "Enabled", true);
                 SetControlPropertyThreadSafe(CBDeploymentType, "Enabled", true);
 
@@ -352,9 +350,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                MethodBase method = MethodBase.GetCurrentMethod();
-                string methodName = method.Name;
-                log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                log.Error(" Unexpected Error in " + MethodBase.GetCurrentMethod().Name + " " + ex.Message);
                 MessageBox.Show("Unexpected Error code 78hkhas" + ex.Message);
             }
         }
@@ -387,9 +383,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                MethodBase method = MethodBase.GetCurrentMethod();
-                string methodName = method.Name;
-                log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                log.Error(" Unexpected Error in " + MethodBase.GetCurrentMethod().Name + " " + ex.Message);
                 MessageBox.Show("Error when creating the Resource Group");
             }
         }
@@ -467,9 +461,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                MethodBase method2 = MethodBase.GetCurrentMethod();
-                string methodName = method2.Name;
-                log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                log.Error(" Unexpected Error in " + MethodBase.GetCurrentMethod().Name + " " + ex.Message);
                 MessageBox.Show("Unexpected error report 89n2as code to support");
 
                 return false;
@@ -546,9 +538,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                MethodBase method2 = MethodBase.GetCurrentMethod();
-                string methodName = method2.Name;
-                log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                log.Error(" Unexpected Error in " + MethodBase.GetCurrentMethod().Name + " " + ex.Message);
 
 
                 return false;
@@ -603,18 +593,14 @@ namespace CamAzureDeployer
                 }
                 catch (Exception ex)
                 {
-                    MethodBase method = MethodBase.GetCurrentMethod();
-                    string methodName = method.Name;
-                    log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                    log.Error(" Unexpected Error in " + MethodBase.GetCurrentMethod().Name + " " + ex.Message);
                     _error = ex.Message;
                     return false;
                 }
             }
             catch (Exception ex)
             {
-                MethodBase method = MethodBase.GetCurrentMethod();
-                string methodName = method.Name;
-                log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                log.Error(" Unexpected Error in " + MethodBase.GetCurrentMethod().Name + " " + ex.Message);
                 MessageBox.Show("Unexpected error report to support code 7nk82haksd");
                 return false;
             }
@@ -690,9 +676,7 @@ namespace CamAzureDeployer
                 }
                 catch (Exception ex)
                 {
-                    MethodBase method2 = MethodBase.GetCurrentMethod();
-                    string methodName = method2.Name;
-                    log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                    log.Error(" Unexpected Error in " + MethodBase.GetCurrentMethod().Name + " " + ex.Message);
                     _error = "The pipeline could not be read " + ex.Message;
                     return false;
                 }
@@ -782,9 +766,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                MethodBase method = MethodBase.GetCurrentMethod();
-                string methodName = method.Name;
-                log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                log.Error(" Unexpected Error in " + MethodBase.GetCurrentMethod().Name + " " + ex.Message);
 
 
 
@@ -845,9 +827,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                MethodBase method = MethodBase.GetCurrentMethod();
-                string methodName = method.Name;
-                log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                log.Error(" Unexpected Error in " + MethodBase.GetCurrentMethod().Name + " " + ex.Message);
                 _fileloaded = "";
                 _error = ex.Message;
                 return false;
@@ -992,9 +972,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                MethodBase method = MethodBase.GetCurrentMethod();
-                string methodName = method.Name;
-                log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                log.Error(" Unexpected Error in " + MethodBase.GetCurrentMethod().Name + " " + ex.Message);
 
 
                 return false;

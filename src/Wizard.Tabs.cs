@@ -186,9 +186,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                var method = MethodBase.GetCurrentMethod();
-                string methodName = method.Name;
-                log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                log.Error(" Unexpected Error in " + MethodBase.GetCurrentMethod().Name + " " + ex.Message);
                 MessageBox.Show("Subscription failed!!");
             }
         }
@@ -258,9 +256,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                var method = MethodBase.GetCurrentMethod();
-                string methodName = method.Name;
-                log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                log.Error(" Unexpected Error in " + MethodBase.GetCurrentMethod().Name + " " + ex.Message);
                 return false;
             }
         }
@@ -302,9 +298,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                var method = MethodBase.GetCurrentMethod();
-                string methodName = method.Name;
-                log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                log.Error(" Unexpected Error in " + MethodBase.GetCurrentMethod().Name + " " + ex.Message);
                 MessageBox.Show("Error contact Support");
             }
         }
@@ -346,9 +340,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                var method = MethodBase.GetCurrentMethod();
-                string methodName = method.Name;
-                log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                log.Error(" Unexpected Error in " + MethodBase.GetCurrentMethod().Name + " " + ex.Message);
                 MessageBox.Show("Unexpected error! ");
             }
         }
@@ -364,9 +356,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                var method = MethodBase.GetCurrentMethod();
-                string methodName = method.Name;
-                log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                log.Error(" Unexpected Error in " + MethodBase.GetCurrentMethod().Name + " " + ex.Message);
                 MessageBox.Show("Unexpected error report hs72has code to support");
             }
         }
@@ -497,9 +487,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                var method = MethodBase.GetCurrentMethod();
-                string methodName = method.Name;
-                log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                log.Error(" Unexpected Error in " + MethodBase.GetCurrentMethod().Name + " " + ex.Message);
                 BTConfirmProsConfig.Enabled = true;
                 MessageBox.Show("Error while validating, please contact support code 78h2a");
             }
@@ -708,9 +696,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                var method = MethodBase.GetCurrentMethod();
-                string methodName = method.Name;
-                log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                log.Error(" Unexpected Error in " + MethodBase.GetCurrentMethod().Name + " " + ex.Message);
                 MessageBox.Show("Unexpected error! ");
             }
         }
@@ -791,9 +777,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                var method = MethodBase.GetCurrentMethod();
-                string methodName = method.Name;
-                log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                log.Error(" Unexpected Error in " + MethodBase.GetCurrentMethod().Name + " " + ex.Message);
                 log.Error("Error in loading cam info from json 2" + ex.Message);
                 MessageBox.Show("Error");
             }

@@ -267,9 +267,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                System.Reflection.MethodBase method = System.Reflection.MethodInfo.GetCurrentMethod();
-                string methodName = method.Name;
-                log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                log.Error(" Unexpected Error in " + System.Reflection.MethodInfo.GetCurrentMethod().Name + " " + ex.Message);
                 MessageBox.Show("Unexpected Error");
                 return false;
             }
@@ -567,9 +565,7 @@ namespace CamAzureDeployer
                         }
                         catch (Exception ex)
                         {
-                            System.Reflection.MethodBase method = System.Reflection.MethodInfo.GetCurrentMethod();
-                            string methodName = method.Name;
-                            log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                            log.Error(" Unexpected Error in " + System.Reflection.MethodInfo.GetCurrentMethod().Name + " " + ex.Message);
                             MessageBox.Show("Error when creating the Resource Group");
                             offallwizardprogressbar();
                             return;
@@ -727,9 +723,7 @@ namespace CamAzureDeployer
                 }
                 catch (Exception ex)
                 {
-                    System.Reflection.MethodBase method = System.Reflection.MethodInfo.GetCurrentMethod();
-                    string methodName = method.Name;
-                    log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                    log.Error(" Unexpected Error in " + System.Reflection.MethodInfo.GetCurrentMethod().Name + " " + ex.Message);
                     MessageBox.Show("Error " + ex.Message);
                     return;
                 }
@@ -788,9 +782,7 @@ namespace CamAzureDeployer
             }
             catch (Exception ex)
             {
-                System.Reflection.MethodBase method = System.Reflection.MethodInfo.GetCurrentMethod();
-                string methodName = method.Name;
-                log.Error(" Unexpected Error in " + methodName + " " + ex.Message);
+                log.Error(" Unexpected Error in " + System.Reflection.MethodInfo.GetCurrentMethod().Name + " " + ex.Message);
                 MessageBox.Show("Unexpected error report 893asn2as code to support");
                 return false;
             }
