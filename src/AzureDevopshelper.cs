@@ -133,7 +133,6 @@ namespace CamAzureDeployer
             {
                 project loaded = new project();
                 _project = null;
-                HttpMethod method = new HttpMethod("POST");
                 using var client = new HttpClient();
                 string token = Base64Encode(":" + _pat);
                 // Basic auth with an empty user and the PAT as password, which is what the service
@@ -201,7 +200,6 @@ namespace CamAzureDeployer
         {
             try
             {
-                List<project> proys = new List<project>();
                 _projects = null;
                using HttpClient client = new HttpClient();
                 string token = Base64Encode(":" + _pat);
@@ -215,12 +213,9 @@ namespace CamAzureDeployer
                     HttpResponseMessage response = await client.GetAsync(aenviar);
                     if (response.IsSuccessStatusCode)
                     {
-                        project preuser = new project();
-
                         var info = response.Content.ReadAsStringAsync().Result;
                         JObject result = JObject.Parse(info);
-                        List<project> res = JsonConvert.DeserializeObject<List<project>>(result["value"].ToString());
-                        _projects = res;
+                        _projects = JsonConvert.DeserializeObject<List<project>>(result["value"].ToString());
                         return true;
                     }
                     else
@@ -233,7 +228,6 @@ namespace CamAzureDeployer
                         }
                         var info = response.Content.ReadAsStringAsync().Result;
                         var reseror = JsonConvert.DeserializeObject(info);
-                        var rescode = response.StatusCode;
                         JObject result = JObject.Parse(info);
                     }
                     _error = "We could not validate the Azure Devops information, please validate the url and pat info";
@@ -269,7 +263,6 @@ namespace CamAzureDeployer
         {
             try
             {
-                AzureDevopsUser preuser = new AzureDevopsUser();
                 _azuredevopsUser = null;
                 HttpMethod method = new HttpMethod("GET");
                using HttpClient client = new HttpClient();
@@ -323,7 +316,6 @@ namespace CamAzureDeployer
                         }
                         var info = response.Content.ReadAsStringAsync().Result;
                         var reseror = JsonConvert.DeserializeObject(info);
-                        var rescode = response.StatusCode;
                         JObject result = JObject.Parse(info);
                     }
                     _error = "We could not find the user, please validate the url and pat info";
@@ -352,7 +344,6 @@ namespace CamAzureDeployer
             {
                 _error = "";
                 _azuredevopsQueue = null;
-                HttpMethod method = new HttpMethod("GET");
                using HttpClient client = new HttpClient();
                 string token = Base64Encode(":" + _pat);
                 client.DefaultRequestHeaders.Add("Authorization", "Basic  " + token);
@@ -389,7 +380,6 @@ namespace CamAzureDeployer
                         }
                         var info = response.Content.ReadAsStringAsync().Result;
                         var reseror = JsonConvert.DeserializeObject(info);
-                        var rescode = response.StatusCode;
                         JObject result = JObject.Parse(info);
                     }
                     _error = "We could not find the default Queue, please validate the url and pat info";
@@ -454,7 +444,6 @@ namespace CamAzureDeployer
 
                         var info = response.Content.ReadAsStringAsync().Result;
                         var reseror = JsonConvert.DeserializeObject(info);
-                        var rescode = response.StatusCode;
                         JObject result = JObject.Parse(info);
                         _error = result["message"].ToString();
                        
@@ -541,7 +530,6 @@ namespace CamAzureDeployer
 
                     var info = response.Content.ReadAsStringAsync().Result;
                     var reseror = JsonConvert.DeserializeObject(info);
-                    var rescode = response.StatusCode;
                     JObject result = JObject.Parse(info);
                     _error = result["message"].ToString();
                     if (response.StatusCode == System.Net.HttpStatusCode.BadRequest)
@@ -644,7 +632,6 @@ namespace CamAzureDeployer
 
                     var info = response.Content.ReadAsStringAsync().Result;
                     var reseror = JsonConvert.DeserializeObject(info);
-                    var rescode = response.StatusCode;
                     JObject result = JObject.Parse(info);
                     _error = result["message"].ToString();
                     if (response.StatusCode == System.Net.HttpStatusCode.BadRequest)
@@ -678,7 +665,6 @@ namespace CamAzureDeployer
             {
                 _error = "";
                 _azuredevopsQueue = null;
-                HttpMethod method = new HttpMethod("GET");
                using var client = new HttpClient();
                 string token = Base64Encode(":" + _pat);
                 client.DefaultRequestHeaders.Add("Authorization", "Basic  " + token);
@@ -732,7 +718,6 @@ namespace CamAzureDeployer
                         }
                         var info = response.Content.ReadAsStringAsync().Result;
                         var reseror = JsonConvert.DeserializeObject(info);
-                        var rescode = response.StatusCode;
                         JObject result = JObject.Parse(info);
                     }
                     _error = "We could not find the default Queue, please validate the url and pat info";
@@ -760,7 +745,6 @@ namespace CamAzureDeployer
             {
                 _error = "";
                 _azuredevopsQueue = null;
-                HttpMethod method = new HttpMethod("GET");
                 using var client = new HttpClient();
                 string token = Base64Encode(":" + _pat);
                 client.DefaultRequestHeaders.Add("Authorization", "Basic  " + token);
@@ -808,7 +792,6 @@ namespace CamAzureDeployer
                         }
                         var info = response.Content.ReadAsStringAsync().Result;
                         var reseror = JsonConvert.DeserializeObject(info);
-                        var rescode = response.StatusCode;
                         JObject result = JObject.Parse(info);
                     }
                     _error = "We could not find the default Queue, please validate the url and pat info";
@@ -842,7 +825,6 @@ namespace CamAzureDeployer
                 _filesInrepo = null;
                 _error = "";
                 _azuredevopsQueue = null;
-                HttpMethod method = new HttpMethod("GET");
                 using var client = new HttpClient();
                 string token = Base64Encode(":" + _pat);
                 client.DefaultRequestHeaders.Add("Authorization", "Basic  " + token);
@@ -900,7 +882,6 @@ namespace CamAzureDeployer
                         }
                         var info = response.Content.ReadAsStringAsync().Result;
                         var reseror = JsonConvert.DeserializeObject(info);
-                        var rescode = response.StatusCode;
                         JObject result = JObject.Parse(info);
                     }
                     _error = "We could not find the default Queue, please validate the url and pat info";
@@ -1044,7 +1025,6 @@ namespace CamAzureDeployer
 
                     var info = response.Content.ReadAsStringAsync().Result;
                     var reseror = JsonConvert.DeserializeObject(info);
-                    var rescode = response.StatusCode;
                     JObject result = JObject.Parse(info);
                     _error = result["message"].ToString();
                     if (response.StatusCode == System.Net.HttpStatusCode.BadRequest)
@@ -1140,7 +1120,6 @@ namespace CamAzureDeployer
 
                     var info = response.Content.ReadAsStringAsync().Result;
                     var reseror = JsonConvert.DeserializeObject(info);
-                    var rescode = response.StatusCode;
                     JObject result = JObject.Parse(info);
                     _error = result["message"].ToString();
                 }
@@ -1208,7 +1187,6 @@ namespace CamAzureDeployer
 
                     var info = response.Content.ReadAsStringAsync().Result;
                     var reseror = JsonConvert.DeserializeObject(info);
-                    var rescode = response.StatusCode;
                     JObject result = JObject.Parse(info);
                 }
                 _error = "We could not validate the Azure Devops information, please validate the url and pat info";
@@ -1254,8 +1232,7 @@ namespace CamAzureDeployer
                     // it is still not ready, GetProject sees a 404 and returns true with _project
                     // null, so callers must check LoadedProject.
                     await Task.Delay(3000);
-                    var res = await GetProject(projectname);
-                    return res;
+                    return await GetProject(projectname);
 
                 }
                 else
@@ -1268,7 +1245,6 @@ namespace CamAzureDeployer
 
                     var info = response.Content.ReadAsStringAsync().Result;
                     var reseror = JsonConvert.DeserializeObject(info);
-                    var rescode = response.StatusCode;
                     JObject result = JObject.Parse(info);
                 }
                 _error = "We could not validate the Azure Devops information, please validate the url and pat info";
@@ -1354,7 +1330,6 @@ namespace CamAzureDeployer
 
                     var info = response.Content.ReadAsStringAsync().Result;
                     var reseror = JsonConvert.DeserializeObject(info);
-                    var rescode = response.StatusCode;
                     JObject result = JObject.Parse(info);
                     _error = info;
                 }

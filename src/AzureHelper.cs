@@ -114,7 +114,7 @@ namespace CamAzureDeployer
 
                 // A missing module shows up on the error stream, not as an exception, so success
                 // is judged by errors.Count rather than by the results.
-                Collection<PSObject> results = pipeline.Invoke();
+                pipeline.Invoke();
                 Collection<object> errors = pipeline.Error.ReadToEnd();
                 if (errors.Count() > 0)
                 {
@@ -130,7 +130,7 @@ namespace CamAzureDeployer
                 SCRIPT = "Get-InstalledModule -Name AzureAd";
                 pipeline.Commands.AddScript(SCRIPT);
 
-                results = pipeline.Invoke();
+                pipeline.Invoke();
                 errors = pipeline.Error.ReadToEnd();
                 if (errors.Count() > 0)
                 {
@@ -209,7 +209,7 @@ namespace CamAzureDeployer
                 string SCRIPT = "Connect-AzAccount";
                 pipeline.Commands.AddScript(SCRIPT);
 
-                Collection<PSObject> results = pipeline.Invoke();
+                pipeline.Invoke();
                 var errors = pipeline.Error.ReadToEnd();
                 if (errors.Count() > 0)
                 {
@@ -391,7 +391,7 @@ namespace CamAzureDeployer
                 command.Parameters.Add("ResourceGroupName", resourceGroup);
                 Pipeline pipeline = runspace.CreatePipeline();
                 pipeline.Commands.Add(command);
-                var results = pipeline.Invoke();
+                pipeline.Invoke();
 
                 var errors = pipeline.Error.ReadToEnd();
                 if (errors.Count() > 0)
@@ -429,8 +429,7 @@ namespace CamAzureDeployer
                 Pipeline pipeline = runspace.CreatePipeline();
                 pipeline.Commands.Add(command);
                 var results = pipeline.Invoke();
-                var guid = results[0].Members["resourceId"].Value.ToString();
-                return guid;
+                return results[0].Members["resourceId"].Value.ToString();
             }
             catch (Exception ex)
             {
@@ -454,7 +453,7 @@ namespace CamAzureDeployer
                 command.Parameters.Add("Subscription", suscriptionid);
                 Pipeline pipeline = runspace.CreatePipeline();
                 pipeline.Commands.Add(command);
-                var results = pipeline.Invoke();
+                pipeline.Invoke();
                 return true;
             }
             catch (Exception ex)
@@ -479,14 +478,12 @@ namespace CamAzureDeployer
                 command.Parameters.Add("ApplicationId", appid);
                 pipeline.Commands.Add(command);
                 var results = pipeline.Invoke();
-                string spnID = results[0].Members["Id"].Value.ToString();
-                return spnID;
+                return results[0].Members["Id"].Value.ToString();
             }
             catch (Exception ex)
             {
                 _error = ex.Message;
-                Guid guidresult = Guid.Empty;
-                return guidresult.ToString();
+                return Guid.Empty.ToString();
             }
         }
 
@@ -541,8 +538,7 @@ namespace CamAzureDeployer
                     if (response.IsSuccessStatusCode)
                     {
                         // .Result blocks this async method until the body has been read.
-                        string template = response.Content.ReadAsStringAsync().Result;
-                        return template;
+                        return response.Content.ReadAsStringAsync().Result;
                     }
                     else
                     {

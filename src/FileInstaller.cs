@@ -74,7 +74,7 @@ namespace CamAzureDeployer
                 File.WriteAllText(probe, "");
                 File.Delete(probe);
                 // Attempt to get a list of security permissions from the folder. 
-                var ds = Directory.GetAccessControl(folderPath);
+                Directory.GetAccessControl(folderPath);
                 return true;
             }
             catch (PlatformNotSupportedException)

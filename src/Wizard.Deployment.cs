@@ -86,8 +86,7 @@ namespace CamAzureDeployer
                        SetControlPropertyThreadSafe(TBDebug, "Text", _urlgit);
 
                        log.Info("Starting Login in Azure");
-                       string armtemplate = await azurehelper.GetLastARMTemplate(_urlgit);
-                       _ArmTemplate = armtemplate;
+                       _ArmTemplate = await azurehelper.GetLastARMTemplate(_urlgit);
                        // An empty template stops the login before any sign-in happens. Returning
                        // here leaves success false, so the error message below is shown.
                        if (string.IsNullOrWhiteSpace(_ArmTemplate))
@@ -110,7 +109,7 @@ namespace CamAzureDeployer
 
                            SetControlPropertyThreadSafe(LbAzureUserLogged, "Text", "User logged: " + _azureUserLogged);
 
-                           List<AzureHelper.region> regions = azurehelper.getregions();
+                           azurehelper.getregions();
                            log.Info("Regions loaded");
 
                            tenants = azurehelper.getSubscriptions();
@@ -375,7 +374,7 @@ namespace CamAzureDeployer
                 if (!CBExistingRG.Checked)
                 {
 
-                    string rgcreated = azurehelper.CreateRG(_resourceGroup, _selectedLocation);
+                    azurehelper.CreateRG(_resourceGroup, _selectedLocation);
                 }
                 azurehelper.setPermissionsRG(_EntObjectId, "Owner", _resourceGroup);
 
@@ -780,13 +779,6 @@ namespace CamAzureDeployer
         /// </summary>
         private async void BTAzureDevops_Click(object sender, EventArgs e)
         {
-
-
-            HttpMethod method = new HttpMethod("POST");
-            using var client = new HttpClient();
-            string token = Base64Encode(":" + TBAzurePat.Text);
-            client.DefaultRequestHeaders.Add("Authorization", "Basic  " + token);
-            client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
 
 

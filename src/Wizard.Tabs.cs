@@ -743,10 +743,7 @@ namespace CamAzureDeployer
                 // The dialog result is not checked, so on cancel OpenFile throws and the general
                 // catch handles it.
                 openFileDialog1.ShowDialog();
-                var filename = openFileDialog1.FileName;    // get file path of your file   
-                var fileNameWithOutPath = Path.GetFileName(filename);
-                var fileStream = openFileDialog1.OpenFile();
-                reader = new System.IO.StreamReader(fileStream);
+                reader = new System.IO.StreamReader(openFileDialog1.OpenFile());
                 string json = reader.ReadToEnd();
                 dynamic dynJson = JObject.Parse(json);
                 try { TBProsTenantid.Text = dynJson.parameters.BravitoTenantId.value; }catch(Exception ex) { }

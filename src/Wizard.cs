@@ -185,7 +185,7 @@ namespace CamAzureDeployer
                     // The MailAddress constructor throws ArgumentException for an empty string and
                     // FormatException for a malformed address; both are turned into the same
                     // message, naming the owner or the approver.
-                    var addr = new System.Net.Mail.MailAddress(TBAzureOwnemail.Text);
+                    new System.Net.Mail.MailAddress(TBAzureOwnemail.Text);
                     mailof = "approver";
                     if (_AzureDevopsRelasewithApproval)
                         new System.Net.Mail.MailAddress(TBAzureAuthemail.Text);
@@ -362,7 +362,7 @@ namespace CamAzureDeployer
                 }
 
 
-                string d = await azh.GetGitRepoList("//");
+                await azh.GetGitRepoList("//");
                 SetControlPropertyThreadSafe(Lb9Downloadfunc, "Text", "Pushing code to repo ...");
 
                 // When pushing is turned off in settings, rest keeps the result of GetLastCommit,
@@ -388,7 +388,7 @@ namespace CamAzureDeployer
                 start(step.check12funcpipe);
                 // The pipeline file is committed to the repo before the pipeline is created,
                 // because the pipeline definition refers to "/functionsPipeline.yml" in the repo.
-                bool file = getfileinthisapp("/Pipeline/functionsPipeline.yml");
+                getfileinthisapp("/Pipeline/functionsPipeline.yml");
                 Dictionary<string, string> dict = new Dictionary<string, string>();
                 dict.Add("/functionsPipeline.yml", Base64Encode(_fileloaded));
                 rest = await azh.createPush("Functions pipeline", dict);
@@ -947,10 +947,7 @@ namespace CamAzureDeployer
                         // it begins with the separator and the function folder name, for example a
                         // file under funcunzips/etl-api keeps "/etl-api/..." as its name in the
                         // repo.
-                        int init = _FuncFolderPathUnzipfunc.Length;
-                        int tota = tobesend.Length;
-                        int toget = tota - init;
-                        string nametosend = tobesend.Substring(init, toget);
+                        string nametosend = tobesend.Substring(_FuncFolderPathUnzipfunc.Length);
                         filestosend.Add(nametosend, tosend);
                     }
                     // Files left over after the last size split still need one final push; a
@@ -1022,19 +1019,19 @@ namespace CamAzureDeployer
                 secret.Add("parameters.administratorLoginPassword.value", "<admin-password>");
                 secret.Add("parameters.Deploymenttype.value", "Premium");
             }
-            bool file = getfileinthisapp("/Pipeline/functionsPipeline.yml");
+            getfileinthisapp("/Pipeline/functionsPipeline.yml");
             rest = await azh.GetProject(pro);
             rest = await azh.NewRepo("functions");
             rest = await azh.GetRepoId("functions");
             rest = await azh.GetLastCommit(pro, azh.RepoId.ToString());
 
-            string d = await azh.GetGitRepoList("//");
+            await azh.GetGitRepoList("//");
             Dictionary<string, string> dict = new Dictionary<string, string>();
             dict.Add("/functionsPipeline.yml", Base64Encode(_fileloaded));
             rest = await azh.createPush("Functions pipeline", dict);
 
             rest = await azh.createPipeline("/functionsPipeline.yml", "functions");
-            bool rest2 = await createFuntionReleaseDef(etlApiAppName, azh.Pipelineid, etlApiAppName, "etl-api.zip");
+            await createFuntionReleaseDef(etlApiAppName, azh.Pipelineid, etlApiAppName, "etl-api.zip");
         }
         /// <summary>
         /// Each helper alert advances the shared counter and updates the download label; alerts
