@@ -41,8 +41,6 @@ namespace CamAzureDeployer
             using (var ms = new MemoryStream(Dependencies.Files))
             {
                 var zip = new ZipArchive(ms, ZipArchiveMode.Read);
-                // ExtractToCurrentDirectory is an extension not shown here. Its true argument is
-                // passed unchanged.
                 zip.ExtractToCurrentDirectory(true);
             }
         }

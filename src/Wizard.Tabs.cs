@@ -110,10 +110,10 @@ namespace CamAzureDeployer
                
                 // Every Replace swaps all occurrences, so a placeholder may appear many times in
                 // the template. A token with no match is left as is.
-                lines = ((lines.Replace("#{name}#", releaseName)).Replace("#{AzureDOUserIdOwn}#", idusuerown)).Replace("#{AzureDOUserIdApp}#", idusuerApp);
+                lines = lines.Replace("#{name}#", releaseName).Replace("#{AzureDOUserIdOwn}#", idusuerown).Replace("#{AzureDOUserIdApp}#", idusuerApp);
                 // #{releaseNameFormat}# gets the same value as #{zipname}#. The agent name is
                 // fixed, and the queue id comes from the lookup above.
-                lines = (((((((((((((lines.Replace("#{AgentName}#", "windows-latest")).Replace("#{queueId}#", azh.AzuredevopsQueue.id.ToString())).Replace("#{azureResourceManagerConnection}#", _AzuredevopsEndpointARM)).Replace("#{subscriptionId}#", _subscriptionid)).Replace("#{resourceGroupName}#", _resourceGroup)).Replace("#{GazureResourceManagerConnection}#", _AzuredevopsEndpointGeneric)).Replace("#{tenantid}#", _TBProsTenantid)).Replace("#{region}#", _CBProsTenantDomain)).Replace("#{artifactId}#", azurepipelineid)).Replace("#{projectid}#", _azureprojectid)).Replace("#{project}#", _TBAppName)).Replace("#{functionName}#", functionname)).Replace("#{zipname}#", zipname)).Replace("#{releaseNameFormat}#", zipname);
+                lines = lines.Replace("#{AgentName}#", "windows-latest").Replace("#{queueId}#", azh.AzuredevopsQueue.id.ToString()).Replace("#{azureResourceManagerConnection}#", _AzuredevopsEndpointARM).Replace("#{subscriptionId}#", _subscriptionid).Replace("#{resourceGroupName}#", _resourceGroup).Replace("#{GazureResourceManagerConnection}#", _AzuredevopsEndpointGeneric).Replace("#{tenantid}#", _TBProsTenantid).Replace("#{region}#", _CBProsTenantDomain).Replace("#{artifactId}#", azurepipelineid).Replace("#{projectid}#", _azureprojectid).Replace("#{project}#", _TBAppName).Replace("#{functionName}#", functionname).Replace("#{zipname}#", zipname).Replace("#{releaseNameFormat}#", zipname);
 
                
 

@@ -499,7 +499,7 @@ namespace CamAzureDeployer
                             _EntObjectId = azurehelper.createAzADPrincipal(_AppId);
                             // An empty Guid is how the helper reports that no principal was
                             // created.
-                            if ((_EntObjectId == Guid.Empty.ToString()))
+                            if (_EntObjectId == Guid.Empty.ToString())
                             {
                                 errorx = "We could not create the Azure principal, please try again " + azurehelper.Error;
                                 log.Error(errorx);
@@ -518,7 +518,6 @@ namespace CamAzureDeployer
                             return;
                         }
 
-                        #region step_03
                         try
                         {
                             start(step.Check3ResGroup);
@@ -570,10 +569,6 @@ namespace CamAzureDeployer
                             offallwizardprogressbar();
                             return;
                         }
-                        #endregion
-                        #region step4
-                        //Step 04 -> Create Azure Devops project
-                        //Step 06 -> Create ARM PUSH
                         log.Info("Creating Azure Devops Project");
                         start(step.check5CreateAzureProject);
                         res = await crearproyecto();
@@ -624,10 +619,7 @@ namespace CamAzureDeployer
                         log.Info("Azure Devops Repo " + _azurerepoName);
                         log.Info("Azure Devops repo id " + _azurerepoId);
                         completed(step.check7armpushed);
-                        #endregion
-                        #region step3
 
-                        //Step 08- Create Pipeline
                         log.Info("Creating Azure Devops Pipeline");
                         start(step.check8pipecreated);
                         res = await createPipeline();
@@ -641,10 +633,7 @@ namespace CamAzureDeployer
                         log.Info("Pipeline succesfully created " + _azurepipelineid);
                         log.Info("Pipeline id " + _azurepipelineid);
                         completed(step.check8pipecreated);
-                        #endregion
 
-                        #region step4
-                        //Step 09 - Create Secrets
 
                         start(step.check9CreateSecret);
                         res = await createVariableGroup();
@@ -660,7 +649,6 @@ namespace CamAzureDeployer
                         // definition is built.
                         await Task.Delay(2000);
                         completed(step.check9CreateSecret);
-                        //Step 10 - Release Definition
                         log.Info("Creating Azure Devops Release definition");
                         start(step.check10ArmDeploymentCreated);
                         res = await createReleaseDef();
@@ -688,7 +676,6 @@ namespace CamAzureDeployer
                         start(step.Check14subscribe);
                         AwsHelper aws = new AwsHelper(_awsendpoint);
 
-                        //Step 12 - Subscribe to automatic Updates
 
                         AwsHelper.suscriptionclass post = subscriptionPost();
                         // When subscribing is turned off in settings, the step is still marked
@@ -718,7 +705,6 @@ namespace CamAzureDeployer
                         MessageBox.Show("Process Finished. You can get the log file in this path " + _Logfilename);
                         log.Info("Process completed!");
                         return;
-                        #endregion
                     }
                 }
                 catch (Exception ex)
@@ -1041,7 +1027,7 @@ namespace CamAzureDeployer
         {
             packagesSended++;
             log.Info(e);
-            SetControlPropertyThreadSafe(lbcodedownloaded, "Text", "Downloading most recent code " + packagesSended.ToString() + " of 10");
+            SetControlPropertyThreadSafe(lbcodedownloaded, "Text", "Downloading most recent code " + packagesSended.ToString() + " of " + packages2send.ToString());
             if (e.Contains("Push"))
             {
                 double porcentaje = (packagesSended / packages2send) * 100;
