@@ -600,12 +600,13 @@ namespace CamAzureDeployer
         }
 
         /// <summary>
-        /// Shows a tab in place of the current one, adding it back if a handler took it out.
+        /// Shows a tab instead of the current one, adding it back at the end if a handler took it
+        /// out, as the forward handlers do (an inserted first tab is not shown on Mono).
         /// </summary>
         private void ShowTab(TabPage show, TabPage hide)
         {
             if (!tabControl1.TabPages.Contains(show))
-                tabControl1.TabPages.Insert(0, show);
+                tabControl1.TabPages.Add(show);
             tabControl1.SelectedTab = show;
             tabControl1.TabPages.Remove(hide);
         }

@@ -126,6 +126,7 @@ namespace CamAzureDeployer.Tests
                 d.Click("BTConfirmProsConfigBack");
                 d.WaitFor(() => d.TabNames().Contains("Start"), what: "the Start tab");
                 Assert.DoesNotContain("Cam Data", d.TabNames());
+                Assert.True(d.Visible("BTNextCamInfo"));
             }
         }
     }

@@ -109,6 +109,13 @@ namespace CamAzureDeployer.Tests
                 d.Click("BTStartWizardBack");
                 d.WaitFor(() => d.TabNames().Contains("Azure Devops Info"), what: "the Azure Devops Info tab");
                 Assert.DoesNotContain("Create", d.TabNames());
+                Assert.True(d.Visible("BTConfirmAzureDevopsConfig"));
+                d.Click("BTConfirmAzureDevopsConfigBack");
+                d.WaitFor(() => d.TabNames().Contains("Cam Data"), what: "the Cam Data tab");
+                Assert.True(d.Visible("BTConfirmProsConfig"));
+                d.Click("BTConfirmProsConfigBack");
+                d.WaitFor(() => d.TabNames().Contains("Start"), what: "the Start tab");
+                Assert.True(d.Visible("BTNextCamInfo"));
             }
             using (var d = new WizardDriver(_standIns))
             {

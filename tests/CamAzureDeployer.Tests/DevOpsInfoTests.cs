@@ -64,6 +64,7 @@ namespace CamAzureDeployer.Tests
                 d.Click("BTConfirmAzureDevopsConfigBack");
                 d.WaitFor(() => d.TabNames().Contains("Cam Data"), what: "the Cam Data tab");
                 Assert.DoesNotContain("Azure Devops Info", d.TabNames());
+                Assert.True(d.Visible("BTConfirmProsConfig"));
             }
         }
     }
